@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+// <summary>
+// Attempts to present an interstitial ad with the Facebook Audience Network SDK.
+// </summary>
+[NodePath("Actions/Facebook/Audience Network")]
+
+[NodeCopyright("Copyright 2015 by Example Studio")]
+[FriendlyNameAttribute("Show Interstitial", "Attempts to present an interstitial ad with the Facebook Audience Network SDK.")]
+[NodeToolTip("Attempts to present an interstitial ad with the Facebook Audience Network SDK.")]
+public class uScriptAct_FBA_ShowInterstitial : uScriptLogic
+{
+
+   public bool Out
+   {
+      get
+      {
+         return true;
+      }
+   }
+
+
+   public void In([FriendlyNameAttribute("Placement (iOS)", "An iOS specific string identifier (defined in the Facebook dashboard) for the ad placement to present.")] string iOSPlacement, [FriendlyNameAttribute("Placement (Android)", "A Android specific string identifier (defined in the Facebook dashboard) for the ad placement to present.")] string androidPlacement, [FriendlyNameAttribute("Placement Id", "The actual platform specific ad string identifier (defined in the Facebook dashboard) that will be presented."), SocketState(false, false)] out string placementId)
+   {
+      placementId = string.Empty;
+
+      #if UNITY_IOS
+      placementId = iOSPlacement;
+      #endif
+
+      #if UNITY_ANDROID
+      placementId = androidPlacement;
+      #endif
+
+      if(AudienceNetworkAdsManager.Instance != null)
+      {
+         if(string.IsNullOrEmpty(placementId) == false)
+         {
+            AudienceNetworkAdsManager.Instance.PresentInterstitial(placementId);
+         }
+      }
+   }
+}

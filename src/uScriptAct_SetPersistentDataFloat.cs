@@ -1,0 +1,97 @@
+[NodeToolTip ("Sets the Value associated with the specified Key (if found).")]
+[NodeCopyright ("Copyright 2013 by Example Games Inc")]
+[NodePath ("Actions/Persistent Data/Float")]
+[FriendlyNameAttribute("Set Persistent Float", "Sets the Value associated with the specified Key (if found).")]
+public class uScriptAct_SetPersistentDataFloat : uScriptLogic
+{
+	
+	// Cached entries.
+	string cachedKey = null;
+	string cachedColleciton = null;
+	/// <summary>
+	/// One cached element per data type, indexed by the DataType value; the array size of 2 assumes
+	/// Count is 2.
+	/// </summary>
+	PersistentData.DataBase<float>[] dataElements = new PersistentData.DataBase<float>[2];
+
+	public bool Out { get { return true; } }
+	
+	public void In(
+		[FriendlyNameAttribute("Key", "The string Key associated with the desired data.")]
+		string keyName,
+		[FriendlyNameAttribute("Collection", "The Persistent Data Collection associated with the desired data.")]
+		[SocketStateAttribute(false, false)]
+		[DefaultValue("Default")]
+		string collection,
+		[FriendlyNameAttribute("Data Type", "The Persistent Data Type of the desired data.")]
+		[SocketStateAttribute(false, false)]
+		PersistentData.DataType type,
+		[FriendlyNameAttribute("Value", "The new value.")]
+		float valueData)
+	{
+		// A change of key or collection clears the cache for every type so no element from the
+		// previous key is written.
+		if (keyName != cachedKey || collection != cachedColleciton)
+		{
+			for (PersistentData.DataType _type = PersistentData.DataType.Persistent; _type < PersistentData.DataType.Count; ++_type)
+			{
+				dataElements[(int)_type] = null;
+			}
+			cachedKey = keyName;
+			cachedColleciton = collection;
+		}
+
+		if (PersistentData.InstanceExists)
+		{
+			// All writes the value under each concrete type in turn; any other type writes only
+			// that one.
+			if (type != PersistentData.DataType.All)
+			{
+				int collectionIndex = (int)type;
+
+				if (dataElements[collectionIndex] == null  || dataElements[collectionIndex].Removed)
+				{
+					dataElements[collectionIndex] = SingletonMonoBehavior<PersistentData>.Instance.GetFloatElementForCaching(keyName, collection, type);
+				}
+
+				// With no existing element, SetFloat creates the entry; an element is written
+				// directly only while it is not Removed.
+				if (dataElements[collectionIndex] == null)
+				{
+					SingletonMonoBehavior<PersistentData>.Instance.SetFloat(keyName, collection, type, valueData);
+				}
+				else if (!dataElements[collectionIndex].Removed)
+				{
+					dataElements[collectionIndex].SetValue(keyName, collection, type, valueData);
+				}
+			}
+			else 
+			{
+				for (PersistentData.DataType _type = PersistentData.DataType.Persistent; _type < PersistentData.DataType.Count; ++_type)
+				{
+					int collectionIndex = (int)_type;
+
+					// Each type keeps its own cache slot, so a Removed entry in one type is
+					// reloaded without touching the others.
+					if (dataElements[collectionIndex] == null  || dataElements[collectionIndex].Removed)
+					{
+						dataElements[collectionIndex] = SingletonMonoBehavior<PersistentData>.Instance.GetFloatElementForCaching(keyName, collection, _type);
+					}
+
+					if (dataElements[collectionIndex] == null)
+					{
+						SingletonMonoBehavior<PersistentData>.Instance.SetFloat(keyName, collection, _type, valueData);
+					}
+					else if (!dataElements[collectionIndex].Removed)
+					{
+						dataElements[collectionIndex].SetValue(keyName, collection, _type, valueData);
+					}
+				}
+			}
+		}
+		
+		return;
+	}
+
+
+}
