@@ -24,7 +24,7 @@ public class uScriptCon_ForLoopGameObject : uScriptLogic
     [SocketState(false, false)]
   [FriendlyName("Reverse", "Should the iteration loop in reverse? If true then the iteration index will be decremented rather than incremented.")]
                 bool reverseIteration,
-    [FriendlyName("Event Listener", "The an Event Listener Game Object that must contain a For Loop Event handler (uScript_ForLoop).")]
+    [FriendlyName("Event Listener", "The an Event Listener Game Object that must contain a For Loop Event handler (uScript_ForLoopGameObject).")]
                 GameObject eventListener
   )
   {
@@ -109,7 +109,7 @@ public class uScriptCon_ForLoopGameObject : uScriptLogic
     [FriendlyName("Reverse", "Should the iteration loop in reverse? If true then the iteration index will be decremented rather than incremented.")]
   [SocketState(false, false)]
                 bool reverseIteration,
-  [FriendlyName("Event Listener", "The an Event Listener Game Object that must contain a For Loop Event handler (uScript_ForLoop).")]
+  [FriendlyName("Event Listener", "The an Event Listener Game Object that must contain a For Loop Event handler (uScript_ForLoopGameObject).")]
                 GameObject eventListener
   )
   {
