@@ -16,8 +16,7 @@ public class uScriptAct_EnvironmentExitWithCode : uScriptLogic {
 
 	public void In([FriendlyName("Exit Code", "The exit code to be provided on exiting of the standalone build.")] int code) {
 
-		// The code input is never used; Application.Quit() always exits with the default code, and
-		// in the editor the call is ignored.
-		Application.Quit();
+		// The application quits with the given code; in the editor the call is ignored.
+		Application.Quit(code);
 	}
 }

@@ -19,6 +19,7 @@ namespace UnityEngine
             isPlaying = true;
             QuitRequested = false;
             QuitExitCode = 0;
+            internetReachability = NetworkReachability.NotReachable;
         }
 
         public static void Quit() { Quit(0); }
