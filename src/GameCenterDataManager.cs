@@ -12,7 +12,7 @@ public class GameCenterDataManager : SingletonMonoBehavior<GameCenterDataManager
 	public float cacheLifetime = 300f;
 
 	readonly SocialDataManager data = new SocialDataManager();
-	bool loggedIn;
+	string localPlayerId;
 	float friendsLoadedAt = -1f;
 	float challengesLoadedAt = -1f;
 	string friendsLeaderboardId;
@@ -22,12 +22,17 @@ public class GameCenterDataManager : SingletonMonoBehavior<GameCenterDataManager
 		get { return data; }
 	}
 
+	bool IsLoggedIn
+	{
+		get { return !string.IsNullOrEmpty(localPlayerId); }
+	}
+
 	/// <summary>Signs the local player in; onComplete runs once the attempt ends, whatever its result.</summary>
 	public void Login(Action onComplete)
 	{
-		GameCenterService.Authenticate(success =>
+		GameCenterService.Authenticate(playerId =>
 		{
-			loggedIn = success;
+			localPlayerId = playerId;
 			onComplete();
 		});
 	}
@@ -35,19 +40,19 @@ public class GameCenterDataManager : SingletonMonoBehavior<GameCenterDataManager
 	/// <summary>Reports the score and records the high score as the local player's; completes also when signed out.</summary>
 	public void PostUserScore(int score, int highScore, string leaderboardId, Action onComplete)
 	{
-		if (!loggedIn)
+		if (!IsLoggedIn)
 		{
 			onComplete();
 			return;
 		}
-		data.SetHighScore(GameCenterService.PlayerId, highScore);
+		data.SetHighScore(localPlayerId, highScore);
 		GameCenterService.ReportScore(score, leaderboardId, success => onComplete());
 	}
 
 	/// <summary>Reports achievement progress (0 to 100) when signed in.</summary>
 	public void PostUserAchievementProgress(string achievementId, float progress)
 	{
-		if (loggedIn)
+		if (IsLoggedIn)
 		{
 			GameCenterService.ReportProgress(achievementId, Mathf.Clamp(progress, 0f, 100f));
 		}
@@ -56,7 +61,7 @@ public class GameCenterDataManager : SingletonMonoBehavior<GameCenterDataManager
 	/// <summary>Challenges the users to beat the score; sent ids are recorded. onComplete runs once.</summary>
 	public void IssueScoreChallenge(int score, string leaderboardId, string message, string[] ids, Action onComplete)
 	{
-		if (!loggedIn || ids == null || ids.Length == 0)
+		if (!IsLoggedIn || ids == null || ids.Length == 0)
 		{
 			onComplete();
 			return;
@@ -85,7 +90,7 @@ public class GameCenterDataManager : SingletonMonoBehavior<GameCenterDataManager
 	/// </summary>
 	public bool RequestFriendData(bool disregardCaching, string leaderboardId)
 	{
-		if (!loggedIn || (!disregardCaching && CacheFresh(friendsLoadedAt) && leaderboardId == friendsLeaderboardId))
+		if (!IsLoggedIn || (!disregardCaching && CacheFresh(friendsLoadedAt) && leaderboardId == friendsLeaderboardId))
 		{
 			return false;
 		}
@@ -115,7 +120,7 @@ public class GameCenterDataManager : SingletonMonoBehavior<GameCenterDataManager
 	/// <summary>Loads the received challenges unless the cache is fresh; tells whether a request was made.</summary>
 	public bool RequestReceivedChallenges(bool disregardCaching)
 	{
-		if (!loggedIn || (!disregardCaching && CacheFresh(challengesLoadedAt)))
+		if (!IsLoggedIn || (!disregardCaching && CacheFresh(challengesLoadedAt)))
 		{
 			return false;
 		}

@@ -40,10 +40,11 @@ public static class GameCenterService
 
     static bool authenticated;
 
-    public static void Authenticate(Action<bool> callback)
+    /// <summary>Answers the signed-in player's id, or null when nobody signs in.</summary>
+    public static void Authenticate(Action<string> callback)
     {
         Calls.Add("Authenticate");
-        ServiceCallbacks.Later(() => { authenticated = !string.IsNullOrEmpty(PlayerId); callback(authenticated); });
+        ServiceCallbacks.Later(() => { authenticated = !string.IsNullOrEmpty(PlayerId); callback(authenticated ? PlayerId : null); });
     }
 
     public static void LoadFriends(Action<Friend[]> callback)
