@@ -110,9 +110,9 @@ public class uScriptAct_GetPersistentDataTime : uScriptLogic
 			timeString = dt.ToString(timeFormat);		
 			System.TimeSpan rt = dt.Subtract (targetTime);
 
-			// The sign is taken from the components because the formatted values are absolute; a
-			// difference of whole days only shows no sign.
-			bool neg = ((rt.Hours < 0) || (rt.Minutes < 0) || (rt.Seconds < 0));
+			// The sign is taken from the components, days included, because the formatted values
+			// are absolute.
+			bool neg = ((rt.Days < 0) || (rt.Hours < 0) || (rt.Minutes < 0) || (rt.Seconds < 0));
 			// Days are folded into hours, so 1 day 2 h 3 min 4 s prints as 26:03:04.
 			timeDifferential = string.Format(neg ? @"-{0:00}:{1:00}:{2:00}" : @"{0:00}:{1:00}:{2:00}",(UnityEngine.Mathf.Abs(rt.Hours) + UnityEngine.Mathf.Abs (rt.Days * 24)),UnityEngine.Mathf.Abs (rt.Minutes),UnityEngine.Mathf.Abs (rt.Seconds));
 			
