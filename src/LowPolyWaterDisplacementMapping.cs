@@ -366,9 +366,10 @@ public class LowPolyWaterDisplacementMapping : MonoBehaviour
 			data = meshes[i];
 			data.Refresh();
 
-			// Meshes outside the camera region go back to their source vertices once, then stay
-			// untouched while modified is false.
-			if (data.meshRenderer != null && mapCameraBounds.Intersects(data.meshRenderer.bounds) == false)
+			// With bounds from the camera frustum, meshes outside the camera region go back to their
+			// source vertices once, then stay untouched while modified is false. Manual bounds cull
+			// nothing here, as mapCameraBounds is only filled from the frustum.
+			if (data.meshRenderer != null && setBoundsFromCameraFrustum && mapCameraBounds.Intersects(data.meshRenderer.bounds) == false)
 			{
 				if (data.modified)
 				{

@@ -72,6 +72,8 @@ public class MemoryStreamReader : MonoBehaviour
 			cachedStrean.Close();
 			cachedStrean = null;
 		}
+		// Forgets the data too, so opening the same array again after a close builds a new stream.
+		cachedData = null;
 		wasReset = false;
 	}
 

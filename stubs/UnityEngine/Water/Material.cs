@@ -1,0 +1,26 @@
+// Stand-in for the Unity engine's Material: a shader, a table of named properties and the enabled keywords.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public partial class Material : Object
+    {
+        readonly Dictionary<int, object> properties = new Dictionary<int, object>();
+        readonly HashSet<string> keywords = new HashSet<string>();
+
+        public Shader shader { get; set; }
+
+        public Material(Shader shader) { this.shader = shader; }
+
+        T Get<T>(int id) { return properties.TryGetValue(id, out object v) && v is T t ? t : default(T); }
+
+        public float GetFloat(string name) { return Get<float>(Shader.PropertyToID(name)); }
+        public void SetFloat(string name, float value) { properties[Shader.PropertyToID(name)] = value; }
+        public Texture GetTexture(string name) { return Get<Texture>(Shader.PropertyToID(name)); }
+        public void SetTexture(int nameID, Texture value) { properties[nameID] = value; }
+        public Matrix4x4 GetMatrix(string name) { return Get<Matrix4x4>(Shader.PropertyToID(name)); }
+        public void SetMatrix(int nameID, Matrix4x4 value) { properties[nameID] = value; }
+        public void EnableKeyword(string keyword) { keywords.Add(keyword); }
+        public bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
+    }
+}
