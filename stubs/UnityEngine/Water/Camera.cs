@@ -9,7 +9,13 @@ namespace UnityEngine
 
         public static CameraCallback onPostRender;
 
-        static Camera() { EngineLoop.ResetServices += () => onPostRender = null; }
+        static readonly bool postRenderResetHooked = HookPostRenderReset();
+
+        static bool HookPostRenderReset()
+        {
+            EngineLoop.ResetServices += () => onPostRender = null;
+            return true;
+        }
 
         public RenderTexture targetTexture { get; set; }
         public float fieldOfView { get; set; } = 60f;

@@ -31,12 +31,10 @@ namespace UnityEngine
             Color c = Color.black;
             for (int k = 0; k < 4; k++)
             {
-                int n = k < 3 ? colorKeys.Length : alphaKeys.Length;
-                System.Func<int, float> value = i => k < 3 ? colorKeys[i].color[k] : alphaKeys[i].alpha;
-                System.Func<int, float> at = i => k < 3 ? colorKeys[i].time : alphaKeys[i].time;
-                int j = 0;
-                while (j < n && at(j) < time) j++;
-                c[k] = j == 0 ? value(0) : j == n ? value(n - 1) : Mathf.Lerp(value(j - 1), value(j), (time - at(j - 1)) / (at(j) - at(j - 1)));
+                float[] times = k < 3 ? System.Array.ConvertAll(colorKeys, key => key.time) : System.Array.ConvertAll(alphaKeys, key => key.time);
+                float[] values = k < 3 ? System.Array.ConvertAll(colorKeys, key => key.color[k]) : System.Array.ConvertAll(alphaKeys, key => key.alpha);
+                int j = System.Array.FindIndex(times, t => t >= time);
+                c[k] = j < 0 ? values[values.Length - 1] : j == 0 ? values[0] : Mathf.Lerp(values[j - 1], values[j], (time - times[j - 1]) / (times[j] - times[j - 1]));
             }
             return c;
         }

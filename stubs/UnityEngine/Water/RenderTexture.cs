@@ -3,18 +3,19 @@ namespace UnityEngine
 {
     public partial class RenderTexture : Texture
     {
-        static RenderTexture() { EngineLoop.ResetServices += () => active = null; }
+        static readonly bool activeResetHooked = HookActiveReset();
+
+        static bool HookActiveReset()
+        {
+            EngineLoop.ResetServices += () => active = null;
+            return true;
+        }
 
         public static RenderTexture active { get; set; }
-
-        public int depth { get; set; }
-        public RenderTextureFormat format { get; set; }
 
         public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
         {
             Allocate(width, height);
-            this.depth = depth;
-            this.format = format;
         }
     }
 }
