@@ -6,7 +6,6 @@ namespace UnityEngine
         public static string graphicsDeviceName { get; set; } = "Stand-in GPU";
         public static string graphicsDeviceVersion { get; set; } = "OpenGL ES 3.0";
         public static int graphicsMemorySize { get; set; } = 512;
-        public static int graphicsShaderLevel { get; set; } = 35;
         /// <summary>Null when running headless.</summary>
         public static Rendering.GraphicsDeviceType graphicsDeviceType { get; set; } = Rendering.GraphicsDeviceType.OpenGLES3;
 
