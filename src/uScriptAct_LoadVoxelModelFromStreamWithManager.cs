@@ -67,12 +67,13 @@ public class uScriptAct_LoadVoxelModelFromStreamWithManager : uScriptLogic
         if(loadData == null) { return; }
 
         // Face data stays null unless face data is flagged and supplied; a null face stream with
-        // faceDataIncluded true means faces are read inline from Model Data.
+        // faceDataIncluded true means faces are read inline from Model Data. Supplied Face Data
+        // that is not a byte array ends the block, like Model Data above.
         byte[] faceLoad = null;
         if(faceDataIncluded && modelFaceData != null)
         {
             faceLoad = modelFaceData as byte[];
-            if(loadData == null) { return; }
+            if(faceLoad == null) { return; }
         }
 
         // Subscribe before starting, so a load that finishes during ConfigureVoxelsWithStream

@@ -1,0 +1,7 @@
+/// <summary>
+/// A component on the signal target of VoxelBaseManager.RegisterAllActiveVoxels: told of each special voxel.
+/// </summary>
+public interface IVoxelRegistrationReceiver
+{
+	void OnVoxelRegistered(VoxelBase voxel);
+}
