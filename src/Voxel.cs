@@ -58,7 +58,7 @@ public class Voxel : MonoBehaviour
 		OwnMesh();
 	}
 
-	/// <summary>The mesh of this object's MeshFilter, built as the voxel's cube when it has none yet.</summary>
+	/// <summary>This object's own mesh on its MeshFilter; the voxel's cube is built first when there is no mesh yet.</summary>
 	Mesh OwnMesh()
 	{
 		MeshFilter filter = GetComponent<MeshFilter>();
@@ -66,11 +66,11 @@ public class Voxel : MonoBehaviour
 		{
 			return null;
 		}
-		if (filter.mesh == null)
+		if (filter.sharedMesh == null)
 		{
 			VoxelMesh cube = new VoxelMesh();
 			cube.AddVoxelToMeshBuilder(Vector3.zero, meshColor, faceMask, spriteName, atlas);
-			filter.mesh = cube.FlushVoxelMeshBuilder(null);
+			filter.sharedMesh = cube.FlushVoxelMeshBuilder(null);
 		}
 		return filter.mesh;
 	}

@@ -32,16 +32,16 @@ public class VoxelRoot : MonoBehaviour
 		{
 			filter = gameObject.AddComponent<MeshFilter>();
 		}
-		filter.mesh = combined = combiner.FlushVoxelMeshBuilder(null);
+		filter.sharedMesh = combined = combiner.FlushVoxelMeshBuilder(null);
 	}
 
 	/// <summary>Drops the combined mesh and forgets the members, switching their renderers back on if asked.</summary>
 	public void Reset(bool enableRenderers)
 	{
 		MeshFilter filter = GetComponent<MeshFilter>();
-		if (filter != null && combined != null && filter.mesh == combined)
+		if (filter != null && combined != null && filter.sharedMesh == combined)
 		{
-			filter.mesh = null;
+			filter.sharedMesh = null;
 		}
 		combined = null;
 		foreach (Voxel voxel in members)

@@ -1,8 +1,24 @@
-// Stand-in for the Unity engine's MeshFilter (voxel area): holds the mesh drawn by the object.
+// Stand-in for the Unity engine's MeshFilter (voxel area): the shared mesh, and the object's own copy of it
+// made on first use of mesh.
 namespace UnityEngine
 {
-    public partial class MeshFilter : Component
+    public sealed partial class MeshFilter : Component
     {
-        public Mesh mesh { get; set; }
+        Mesh ownMesh;
+
+        public Mesh sharedMesh { get; set; }
+
+        public Mesh mesh
+        {
+            get
+            {
+                if (ownMesh == null || sharedMesh != ownMesh)
+                {
+                    sharedMesh = ownMesh = sharedMesh == null ? new Mesh() : Instantiate(sharedMesh);
+                }
+                return ownMesh;
+            }
+            set { sharedMesh = ownMesh = value; }
+        }
     }
 }
