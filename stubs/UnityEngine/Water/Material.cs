@@ -9,6 +9,7 @@ namespace UnityEngine
         readonly HashSet<string> keywords = new HashSet<string>();
 
         public Shader shader { get; set; }
+        public Texture mainTexture { get; set; }
 
         public Material(Shader shader) { this.shader = shader; }
 

@@ -3,6 +3,7 @@ namespace UnityEngine
 {
     public partial class Renderer : Component
     {
+        public bool enabled { get; set; } = true;
         public Material sharedMaterial { get; set; }
 
         /// <summary>The world-space box around the mesh bounds moved by the transform; a point at the position with no mesh.</summary>
