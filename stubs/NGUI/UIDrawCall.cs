@@ -1,0 +1,7 @@
+// Stand-in for NGUI's UIDrawCall: only its clipping modes, used by UIPanel (NGUI replacement).
+using UnityEngine;
+
+public class UIDrawCall : MonoBehaviour
+{
+    public enum Clipping { None = 0, TextureMask = 1, SoftClip = 3, ConstrainButDontClip = 4 }
+}
