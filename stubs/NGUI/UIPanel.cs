@@ -8,7 +8,6 @@ public class UIPanel : UIRect
     public Vector4 baseClipRegion = new Vector4(0f, 0f, 300f, 200f);
     public Vector2 clipOffset;
     public float alpha = 1f;
-    public int depth;
 
     public bool hasClipping { get { return clipping == UIDrawCall.Clipping.SoftClip || clipping == UIDrawCall.Clipping.TextureMask; } }
 
