@@ -90,7 +90,7 @@ public class ObjectiveTests : NodeTest
     static Material Flashable(string name, bool withSettings = true)
     {
         GameObject go = new GameObject(name);
-        Material m = new Material();
+        Material m = new Material(Shader.Find("Standard"));
         go.AddComponent<MeshRenderer>().material = m;
         if (withSettings) go.AddComponent<ColorSettings>();
         return m;

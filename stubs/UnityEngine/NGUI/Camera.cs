@@ -1,16 +1,14 @@
-// Stand-in for the Unity engine's Camera: layers, depth and a real world-to-screen projection on the full screen.
+// Stand-in for the Unity engine's Camera: layers, depth, pixel size and a real world-to-screen projection.
 namespace UnityEngine
 {
     public partial class Camera : Behaviour
     {
         public int cullingMask = -1;
         public float depth;
-        public bool orthographic;
-        public float orthographicSize = 5f;
-        public float fieldOfView = 60f;
 
-        public int pixelWidth { get { return Screen.width; } }
-        public int pixelHeight { get { return Screen.height; } }
+        /// <summary>The size of the current target: the target texture, else the screen.</summary>
+        public int pixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
+        public int pixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
 
         /// <summary>Screen pixels from the bottom-left corner; z is the distance in front of the camera.</summary>
         public Vector3 WorldToScreenPoint(Vector3 position)

@@ -5,13 +5,21 @@ namespace UnityEngine
 {
     public partial class Material : Object
     {
-        readonly Dictionary<int, object> properties = new Dictionary<int, object>();
-        readonly HashSet<string> keywords = new HashSet<string>();
+        Dictionary<int, object> properties = new Dictionary<int, object>();
+        HashSet<string> keywords = new HashSet<string>();
 
         public Shader shader { get; set; }
         public Texture mainTexture { get; set; }
 
         public Material(Shader shader) { this.shader = shader; }
+
+        protected override Object CloneObject()
+        {
+            Material copy = (Material)base.CloneObject();
+            copy.properties = new Dictionary<int, object>(properties);
+            copy.keywords = new HashSet<string>(keywords);
+            return copy;
+        }
 
         T Get<T>(int id) { return properties.TryGetValue(id, out object v) && v is T t ? t : default(T); }
 
