@@ -47,11 +47,12 @@ public class uScriptAct_CameraForceRenderToTexture2D : uScriptLogic
       // ReadPixels reads from RenderTexture.active, so the active texture is set before the
       // camera's target is restored.
       RenderTexture.active = theCamera.targetTexture;
-      theCamera.targetTexture = prevCameraTex;
 
-      // The size follows the camera's pixel rectangle. For example, a 1920×1080 camera gives a
-      // 1920×1080 texture with no mipmaps.
+      // The size follows the camera's pixel rectangle while the rendered texture is still its target,
+      // so it matches what ReadPixels reads. For example, a 256×256 Render Texture gives a 256×256
+      // texture with no mipmaps.
       outputTex = new Texture2D( Mathf.RoundToInt( theCamera.pixelWidth ), Mathf.RoundToInt( theCamera.pixelHeight ), TextureFormat.ARGB32 , false );
+      theCamera.targetTexture = prevCameraTex;
 
       outputTex.ReadPixels( new Rect(0, 0, outputTex.width, outputTex.height) , 0 , 0 , false );
       // Apply uploads the read pixels to the GPU copy of the texture.

@@ -61,9 +61,9 @@ public class uScriptAct_EmitParticlesAtPositions : uScriptLogic {
 		// Determine how many positions objects there are. 
 		int count = positionObjects == null ? 0 : positionObjects.Length;
 			
-		// Needs startIndex < finalIndex, so the default finalIndex of -1 means nothing is emitted.
-		// A single index also emits nothing.
-		if (count > 0 && startIndex > -1 && startIndex < count && startIndex < finalIndex) {
+		// Needs startIndex <= finalIndex (Final Index is inclusive), so the default finalIndex of -1
+		// means nothing is emitted, and a single index emits one particle.
+		if (count > 0 && startIndex > -1 && startIndex < count && startIndex <= finalIndex) {
 				
 			// Check that the final index will not exceed the list.
 			count = Mathf.Min(count, finalIndex + 1);

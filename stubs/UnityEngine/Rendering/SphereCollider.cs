@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine's SphereCollider: centre and radius in the object's local space.
+namespace UnityEngine
+{
+    public partial class SphereCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public float radius { get; set; } = 0.5f;
+    }
+}
