@@ -22,6 +22,8 @@ public class NguiTests : NodeTest
     /// <summary>An orthographic UI camera for layer 5 on an 800x600 screen: world (0,0,0) is screen (400,300), one unit a pixel.</summary>
     static UICamera UiCamera()
     {
+        Screen.width = 800;
+        Screen.height = 600;
         Camera cam = Add<Camera>("UICam");
         cam.transform.position = new Vector3(0, 0, -10);
         cam.orthographic = true;

@@ -54,6 +54,14 @@ namespace UnityEngine
 
         internal virtual void DestroyNow() { destroyed = true; }
 
+        /// <summary>The copy Instantiate makes: a component is copied with its whole GameObject.</summary>
+        static Object CopyOf(Object original)
+        {
+            if (!(original is Component c)) return original.CloneObject();
+            GameObject copy = (GameObject)c.gameObject.CloneObject();
+            return copy.components[c.gameObject.components.IndexOf(c)];
+        }
+
         /// <summary>Copies the object; a GameObject is copied with its components and children.</summary>
         protected virtual Object CloneObject()
         {
@@ -64,7 +72,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
-            Object copy = original.CloneObject();
+            Object copy = CopyOf(original);
             copy.name = original.name + "(Clone)";
             if (copy is GameObject go) go.ActivateClone();
             else if (copy is Component c) c.gameObject.ActivateClone();
@@ -73,7 +81,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            Object copy = original.CloneObject();
+            Object copy = CopyOf(original);
             copy.name = original.name + "(Clone)";
             GameObject go = copy as GameObject ?? (copy as Component)?.gameObject;
             if (go != null)
@@ -87,7 +95,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Transform parent)
         {
-            Object copy = original.CloneObject();
+            Object copy = CopyOf(original);
             copy.name = original.name + "(Clone)";
             GameObject go = copy as GameObject ?? (copy as Component)?.gameObject;
             if (go != null)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Camera: projection math, frustum corners and a Render that draws nothing.
+// Stand-in for the Unity engine's Camera: projection math, layers and depth, and a Render that draws nothing.
 namespace UnityEngine
 {
     public partial class Camera : Behaviour
@@ -7,29 +7,30 @@ namespace UnityEngine
 
         public delegate void CameraCallback(Camera cam);
 
+        /// <summary>Called after any camera has rendered, with RenderTexture.active set to its target.</summary>
         public static CameraCallback onPostRender;
 
-        static readonly bool postRenderResetHooked = HookPostRenderReset();
-
-        static bool HookPostRenderReset()
-        {
-            EngineLoop.ResetServices += () => onPostRender = null;
-            return true;
-        }
+        static Camera() { EngineLoop.ResetServices += () => onPostRender = null; }
 
         public RenderTexture targetTexture { get; set; }
+        public int cullingMask = -1;
+        public float depth;
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
 
+        /// <summary>The size of the current target: the target texture when set, else the screen.</summary>
+        public int pixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
+        public int pixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
+
         float? fixedAspect;
 
-        /// <summary>Width over height of the target texture unless set; 1 with no target (the stand-in has no screen here).</summary>
+        /// <summary>Width over height of the current target unless set.</summary>
         public float aspect
         {
-            get { return fixedAspect ?? (targetTexture != null ? (float)targetTexture.width / targetTexture.height : 1f); }
+            get { return fixedAspect ?? (float)pixelWidth / Mathf.Max(1, pixelHeight); }
             set { fixedAspect = value; }
         }
 
@@ -55,6 +56,13 @@ namespace UnityEngine
             Vector3 view = worldToCameraMatrix.MultiplyPoint3x4(position);
             Vector4 clip = projectionMatrix * new Vector4(view.x, view.y, view.z, 1f);
             return new Vector3((clip.x / clip.w + 1f) * 0.5f, (clip.y / clip.w + 1f) * 0.5f, -view.z);
+        }
+
+        /// <summary>Screen pixels from the bottom-left corner; z is the distance in front of the camera.</summary>
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 v = WorldToViewportPoint(position);
+            return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z);
         }
 
         /// <summary>The four corners at distance z of a viewport region, camera-local with +z forward: bottom-left, top-left, top-right, bottom-right.</summary>

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's Mesh: vertex data arrays (copied in and out), bounds from the vertices, normals.
+// Stand-in for the Unity engine's Mesh: vertex data arrays (copied in and out), bounds that follow the vertices,
+// normals, and CombineMeshes.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -15,6 +16,7 @@ namespace UnityEngine
         public bool isReadable { get; internal set; } = true;
         public int vertexCount { get { return meshVertices.Length; } }
 
+        /// <summary>A copy of the vertices, as in Unity; setting them recomputes the bounds.</summary>
         public Vector3[] vertices
         {
             get { return (Vector3[])meshVertices.Clone(); }
@@ -65,6 +67,22 @@ namespace UnityEngine
             }
             for (int i = 0; i < n.Length; i++) n[i] = n[i].normalized;
             meshNormals = n;
+        }
+
+        /// <summary>Replaces this mesh's data by the given meshes, each moved by its transform.</summary>
+        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes = true, bool useMatrices = true, bool hasLightmapData = false)
+        {
+            List<Vector3> verts = new List<Vector3>();
+            List<int> tris = new List<int>();
+            foreach (CombineInstance ci in combine)
+            {
+                if (ci.mesh == null) continue;
+                int offset = verts.Count;
+                foreach (Vector3 v in ci.mesh.meshVertices) verts.Add(useMatrices ? ci.transform.MultiplyPoint3x4(v) : v);
+                foreach (int t in ci.mesh.meshTriangles) tris.Add(t + offset);
+            }
+            meshTriangles = tris.ToArray();
+            vertices = verts.ToArray();
         }
     }
 }
