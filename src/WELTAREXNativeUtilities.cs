@@ -3,12 +3,12 @@ using UnityEngine;
 /// <summary>
 /// The project's bridge to native device features.
 /// </summary>
-public static partial class WELTAREXNativeUtilities
+public static class WELTAREXNativeUtilities
 {
 	/// <summary>True only on a television platform the engine reports.</summary>
 	public static bool IsTelevisionDevice()
 	{
-		return Application.platform == RuntimePlatform.tvOS;
+		return Application.platform == RuntimePlatform.tvOS || Application.platform == RuntimePlatform.SamsungTVPlayer;
 	}
 
 	/// <summary>Whether the device takes touch input.</summary>
