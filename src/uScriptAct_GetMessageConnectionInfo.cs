@@ -83,7 +83,7 @@ public class uScriptAct_GetMessageConnectionInfo : uScriptLogic
 		localConnection = (connectionId == (SingletonMonoBehavior<NetworkClientManager>.Instance != null ? SingletonMonoBehavior<NetworkClientManager>.Instance.ConnectionId : -1));
 
 		List<PlayerController> playerList = connection.playerControllers;
-		if (players != null)
+		if (playerList != null)
 		{
 			for (int p = 0; p < playerList.Count; ++p)
 			{

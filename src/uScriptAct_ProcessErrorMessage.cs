@@ -46,6 +46,7 @@ public class uScriptAct_ProcessErrorMessage : uScriptLogic
                 errorCode = errorMessage.errorCode;
                 // Only the numeric code is included in the string.
                 error = "Network error with code: " + errorCode;
+                Debug.LogWarning(error);
             }
         }
     }

@@ -1,0 +1,19 @@
+// Stand-in for UNET's PlayerController: one player object of a connection.
+namespace UnityEngine.Networking
+{
+    public partial class PlayerController
+    {
+        public short playerControllerId = -1;
+        public NetworkIdentity unetView;
+        public GameObject gameObject;
+
+        public PlayerController() { }
+
+        internal PlayerController(GameObject go, short playerControllerId)
+        {
+            gameObject = go;
+            unetView = go.GetComponent<NetworkIdentity>();
+            this.playerControllerId = playerControllerId;
+        }
+    }
+}
