@@ -1,15 +1,8 @@
-// Stand-in for UNET's HostTopology: a transport host's connection config and size.
+// Stand-in for UNET's HostTopology: a transport host's connection config and size (the in-process transport uses neither).
 namespace UnityEngine.Networking
 {
     public partial class HostTopology
     {
-        public HostTopology(ConnectionConfig defaultConfig, int maxDefaultConnections)
-        {
-            DefaultConfig = defaultConfig;
-            MaxDefaultConnections = maxDefaultConnections;
-        }
-
-        public ConnectionConfig DefaultConfig { get; private set; }
-        public int MaxDefaultConnections { get; private set; }
+        public HostTopology(ConnectionConfig defaultConfig, int maxDefaultConnections) { }
     }
 }

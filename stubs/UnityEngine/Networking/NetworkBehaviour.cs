@@ -15,7 +15,6 @@ namespace UnityEngine.Networking
         NetworkIdentity identity { get { return GetComponent<NetworkIdentity>(); } }
         public bool isServer { get { NetworkIdentity id = identity; return id != null && id.isServer; } }
         public bool isClient { get { NetworkIdentity id = identity; return id != null && id.isClient; } }
-        public bool hasAuthority { get { NetworkIdentity id = identity; return id != null && id.hasAuthority; } }
         public NetworkInstanceId netId { get { NetworkIdentity id = identity; return id == null ? new NetworkInstanceId() : id.netId; } }
 
         public void SetDirtyBit(uint dirtyBit) { dirtyBits |= dirtyBit; }

@@ -8,7 +8,6 @@ namespace UnityEngine.Networking
     {
         public int hostId = -1;
         public int connectionId = -1;
-        public bool isReady;
         public string address;
         readonly List<PlayerController> m_PlayerControllers = new List<PlayerController>();
 

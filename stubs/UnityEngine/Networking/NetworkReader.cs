@@ -9,8 +9,6 @@ namespace UnityEngine.Networking
         readonly byte[] buffer;
         uint pos;
 
-        public NetworkReader() : this(new byte[1024]) { }
-
         public NetworkReader(byte[] buffer) { this.buffer = buffer; }
 
         public uint Position { get { return pos; } }

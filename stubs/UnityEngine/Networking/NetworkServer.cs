@@ -202,7 +202,7 @@ namespace UnityEngine.Networking
             id.ResetState();
         }
 
-        /// <summary>Sets the player at its controller id, marks the connection ready and spawns the player.</summary>
+        /// <summary>Sets the player at its controller id and spawns it.</summary>
         public static bool AddPlayerForConnection(NetworkConnection conn, GameObject player, short playerControllerId)
         {
             NetworkIdentity id = player.GetComponent<NetworkIdentity>();
@@ -215,7 +215,6 @@ namespace UnityEngine.Networking
             while (players.Count <= playerControllerId) players.Add(new PlayerController());
             players[playerControllerId] = new PlayerController(player, playerControllerId);
             id.connectionToClient = conn;
-            conn.isReady = true;
             Spawn(player);
             return true;
         }

@@ -4,7 +4,6 @@ namespace UnityEngine.Networking
     public partial class PlayerController
     {
         public short playerControllerId = -1;
-        public NetworkIdentity unetView;
         public GameObject gameObject;
 
         public PlayerController() { }
@@ -12,7 +11,6 @@ namespace UnityEngine.Networking
         internal PlayerController(GameObject go, short playerControllerId)
         {
             gameObject = go;
-            unetView = go.GetComponent<NetworkIdentity>();
             this.playerControllerId = playerControllerId;
         }
     }

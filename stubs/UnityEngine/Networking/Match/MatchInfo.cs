@@ -5,16 +5,12 @@ namespace UnityEngine.Networking.Match
 {
     public partial class MatchInfo
     {
-        public string address { get; private set; }
-        public int port { get; private set; }
         public int domain { get; private set; }
         public NetworkID networkId { get; private set; }
         public NodeID nodeId { get; private set; }
-        public bool usingRelayServer { get; private set; }
 
         internal MatchInfo(NetworkID networkId, NodeID nodeId, int domain)
         {
-            address = "127.0.0.1";
             this.networkId = networkId;
             this.nodeId = nodeId;
             this.domain = domain;
