@@ -25,14 +25,8 @@ namespace UnityEngine
         public int pixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
         public int pixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
 
-        float? fixedAspect;
-
-        /// <summary>Width over height of the current target unless set.</summary>
-        public float aspect
-        {
-            get { return fixedAspect ?? (float)pixelWidth / Mathf.Max(1, pixelHeight); }
-            set { fixedAspect = value; }
-        }
+        /// <summary>Width over height of the current target.</summary>
+        public float aspect { get { return (float)pixelWidth / Mathf.Max(1, pixelHeight); } }
 
         public Matrix4x4 projectionMatrix
         {
