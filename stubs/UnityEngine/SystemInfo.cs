@@ -5,18 +5,25 @@ namespace UnityEngine
 {
     public static partial class SystemInfo
     {
-        static SystemInfo() { EngineLoop.ResetServices += Reset; }
+        static SystemInfo()
+        {
+            Reset();
+            EngineLoop.ResetServices += Reset;
+        }
 
         /// <summary>The graphics API in use; Null when the player runs without a graphics device.</summary>
-        public static GraphicsDeviceType graphicsDeviceType { get; set; } = GraphicsDeviceType.OpenGLES3;
-        public static string graphicsDeviceName { get; set; } = "Stand-in GPU";
-        public static string graphicsDeviceVersion { get; set; } = "OpenGL ES 3.0";
-        public static int graphicsMemorySize { get; set; } = 512;
-        public static int graphicsShaderLevel { get; set; } = 45;
+        public static GraphicsDeviceType graphicsDeviceType { get; set; }
+        public static string graphicsDeviceName { get; set; }
+        public static string graphicsDeviceVersion { get; set; }
+        public static int graphicsMemorySize { get; set; }
+        public static int graphicsShaderLevel { get; set; }
 
         static void Reset()
         {
             graphicsDeviceType = GraphicsDeviceType.OpenGLES3;
+            graphicsDeviceName = "Stand-in GPU";
+            graphicsDeviceVersion = "OpenGL ES 3.0";
+            graphicsMemorySize = 512;
             graphicsShaderLevel = 45;
         }
     }
