@@ -25,8 +25,6 @@ public class UICamera : MonoBehaviour
     public static GameObject fallThrough;
     public static RaycastHit lastHit;
 
-    public LayerMask eventReceiverMask = -1;
-
     static UICamera()
     {
         EngineLoop.ResetServices += () =>
@@ -67,13 +65,12 @@ public class UICamera : MonoBehaviour
         {
             Camera c = cam.cachedCamera;
             if (c == null) continue;
-            int mask = c.cullingMask & cam.eventReceiverMask;
             UIWidget best = null;
             Collider bestCollider = null;
             foreach (UIWidget w in Object.FindObjectsOfType<UIWidget>())
             {
                 Collider col = w.GetComponent<Collider>();
-                if (col == null || !col.enabled || (mask & (1 << w.gameObject.layer)) == 0 || !w.isVisible) continue;
+                if (col == null || !col.enabled || (c.cullingMask & (1 << w.gameObject.layer)) == 0 || !w.isVisible) continue;
                 if (best != null && w.depth <= best.depth) continue;
                 Vector3[] corners = w.worldCorners;
                 Vector3 a = c.WorldToScreenPoint(corners[0]), b = c.WorldToScreenPoint(corners[2]);

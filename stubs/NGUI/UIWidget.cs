@@ -1,15 +1,12 @@
-// Stand-in for NGUI's UIWidget: a sized, pivoted, coloured rectangle drawn by its panel (NGUI replacement).
+// Stand-in for NGUI's UIWidget: a sized, coloured rectangle pivoted at its centre, drawn by its panel (NGUI replacement).
 using UnityEngine;
 
 public class UIWidget : UIRect
 {
-    public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
-
     protected int mWidth = 100;
     protected int mHeight = 100;
     protected int mDepth;
     protected Color mColor = Color.white;
-    protected Pivot mPivot = Pivot.Center;
 
     public bool hideIfOffScreen;
     /// <summary>Set when the geometry must be rebuilt.</summary>
@@ -32,25 +29,13 @@ public class UIWidget : UIRect
 
     public int depth { get { return mDepth; } set { mDepth = value; } }
     public Color color { get { return mColor; } set { mColor = value; mChanged = true; } }
-    public Pivot pivot { get { return mPivot; } set { mPivot = value; MarkAsChanged(); } }
 
-    /// <summary>Where the pivot sits in the rect: (0,0) bottom-left, (1,1) top-right.</summary>
-    public Vector2 pivotOffset
-    {
-        get
-        {
-            int p = (int)mPivot;
-            return new Vector2((p % 3) * 0.5f, 1f - (p / 3) * 0.5f);
-        }
-    }
-
-    /// <summary>The drawn rect in local space: x0, y0, x1, y1.</summary>
+    /// <summary>The drawn rect in local space around the centre pivot: x0, y0, x1, y1.</summary>
     public virtual Vector4 drawingDimensions
     {
         get
         {
-            Vector2 offset = pivotOffset;
-            float x0 = -offset.x * mWidth, y0 = -offset.y * mHeight;
+            float x0 = -0.5f * mWidth, y0 = -0.5f * mHeight;
             return new Vector4(x0, y0, x0 + mWidth, y0 + mHeight);
         }
     }
@@ -99,7 +84,7 @@ public class UIWidget : UIRect
 
     public virtual void MarkAsChanged() { mChanged = true; }
 
-    /// <summary>Moves each anchored side onto its target, then sets the size and the position from the pivot.</summary>
+    /// <summary>Moves each anchored side onto its target, then sets the size and the centre.</summary>
     protected override void OnAnchor()
     {
         Transform t = transform, parent = t.parent;
@@ -110,10 +95,9 @@ public class UIWidget : UIRect
         if (rightAnchor.target) right = AnchorSide(rightAnchor, parent, true);
         if (bottomAnchor.target) bottom = AnchorSide(bottomAnchor, parent, false);
         if (topAnchor.target) top = AnchorSide(topAnchor, parent, false);
-        Vector2 offset = pivotOffset;
         mWidth = Mathf.Max(minWidth, Mathf.RoundToInt(right - left));
         mHeight = Mathf.Max(minHeight, Mathf.RoundToInt(top - bottom));
-        t.localPosition = new Vector3(left + offset.x * (right - left), bottom + offset.y * (top - bottom), pos.z);
+        t.localPosition = new Vector3((left + right) * 0.5f, (bottom + top) * 0.5f, pos.z);
         MarkAsChanged();
     }
 

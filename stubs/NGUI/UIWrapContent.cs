@@ -12,7 +12,6 @@ public class UIWrapContent : MonoBehaviour
     /// <summary>The range of real indices; equal values mean no limit.</summary>
     public int minIndex;
     public int maxIndex;
-    public bool hideInactive;
     public OnInitializeItem onInitializeItem;
 
     /// <summary>While set, WrapContent initializes every child, moved or not.</summary>
@@ -59,10 +58,7 @@ public class UIWrapContent : MonoBehaviour
     protected void CollectChildren()
     {
         mChildren.Clear();
-        foreach (Transform t in transform)
-        {
-            if (!hideInactive || t.gameObject.activeInHierarchy) mChildren.Add(t);
-        }
+        foreach (Transform t in transform) mChildren.Add(t);
         if (mHorizontal) mChildren.Sort((a, b) => a.localPosition.x.CompareTo(b.localPosition.x));
         else mChildren.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
     }
