@@ -25,8 +25,7 @@ public class VoxelBase
 	public bool pendingDisconnect;
 	/// <summary>Fully managed: the manager moves the world object on disconnect, restore, reset and load.</summary>
 	public bool managed;
-	/// <summary>The blast that marked the voxel; there is no physics to apply it to, so it is only kept.</summary>
+	/// <summary>The force of the blast that marked the voxel; there is no physics to apply it to, so it is only kept.</summary>
 	public float disconnectForce;
-	public Vector3 disconnectCenter;
 	public readonly List<VoxelBase> adjacent = new List<VoxelBase>();
 }

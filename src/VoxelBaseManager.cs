@@ -142,7 +142,6 @@ public class VoxelBaseManager : MonoBehaviour
 			}
 			v.pendingDisconnect = true;
 			v.disconnectForce = force;
-			v.disconnectCenter = center;
 			marked++;
 		}
 		disconnectPending |= marked > 0;

@@ -83,7 +83,6 @@ public class VoxelMesh
 		mesh.uv = uvs.ToArray();
 		mesh.colors = colors.ToArray();
 		mesh.triangles = triangles.ToArray();
-		mesh.RecalculateBounds();
 		ResetVoxelMeshBuilder();
 		return mesh;
 	}
