@@ -13,7 +13,7 @@ namespace GooglePlayGames
             EngineLoop.ResetServices += () => { Instance = new PlayGamesPlatform(); DebugLogEnabled = false; };
         }
 
-        public static PlayGamesPlatform Instance { get; set; } = new PlayGamesPlatform();
+        public static PlayGamesPlatform Instance { get; private set; } = new PlayGamesPlatform();
 
         public static bool DebugLogEnabled { get; set; }
 

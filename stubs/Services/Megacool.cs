@@ -11,6 +11,7 @@ public class Megacool
         EngineLoop.ResetServices += () => Instance = new Megacool();
     }
 
+    /// <summary>Stand-in only: settable, so that a test can take the SDK away.</summary>
     public static Megacool Instance { get; set; } = new Megacool();
 
     /// <summary>Stand-in only: how often recording was started, and the shares made.</summary>

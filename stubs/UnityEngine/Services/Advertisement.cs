@@ -12,8 +12,7 @@ namespace UnityEngine.Advertisements
         public static bool TestMode;
         public static readonly List<string> Shown = new List<string>();
 
-        /// <summary>Settable: whether the platform supports Unity Ads.</summary>
-        public static bool isSupported { get; set; } = true;
+        public static bool isSupported { get { return true; } }
         public static bool isInitialized { get; private set; }
         public static bool debugMode { get; set; }
 
@@ -25,7 +24,6 @@ namespace UnityEngine.Advertisements
                 Shown.Clear();
                 GameId = null;
                 TestMode = debugMode = isInitialized = false;
-                isSupported = true;
             };
         }
 
