@@ -130,12 +130,10 @@ public class SocialDataManager
 		return users.Count;
 	}
 
-	public bool GetHighScoreWithId(string id, out int score)
+	public void GetHighScoreWithId(string id, out int score)
 	{
 		User user = Find(id);
-		bool found = user != null && user.HasScore;
-		score = found ? user.HighScore : 0;
-		return found;
+		score = (user != null && user.HasScore) ? user.HighScore : 0;
 	}
 
 	/// <summary>Appends the names and scores of the users with a score, ascending by score.</summary>
@@ -150,11 +148,10 @@ public class SocialDataManager
 		return list.Count;
 	}
 
-	public bool GetNamesWithId(string id, out string fullName)
+	public void GetNamesWithId(string id, out string fullName)
 	{
 		User user = Find(id);
 		fullName = (user != null) ? user.FullName : string.Empty;
-		return user != null;
 	}
 
 	/// <summary>
@@ -203,10 +200,9 @@ public class SocialDataManager
 		return (index >= 0 && index < ids.Count) ? ids[index] : string.Empty;
 	}
 
-	public bool GetProfilePicWithId(string id, out Texture2D pic)
+	public void GetProfilePicWithId(string id, out Texture2D pic)
 	{
 		User user = Find(id);
 		pic = (user != null) ? user.ProfilePic : null;
-		return pic != null;
 	}
 }
