@@ -34,15 +34,14 @@ namespace UnityEngine.Networking
             s_ChannelCount = 2;
             s_NextNetId = 0;
             serverHostId = -1;
-            active = localClientActive = false;
         }
 
         public static ReadOnlyCollection<NetworkConnection> connections { get { return s_ReadOnly; } }
         public static List<NetworkConnection> localConnections { get { return s_LocalConnections; } }
         public static Dictionary<NetworkInstanceId, NetworkIdentity> objects { get { return s_Objects; } }
         public static int serverHostId { get; private set; }
-        public static bool active { get; private set; }
-        public static bool localClientActive { get; private set; }
+        public static bool active { get { return serverHostId != -1; } }
+        public static bool localClientActive { get { return s_LocalConnections.Count > 0; } }
 
         public static bool Configure(ConnectionConfig config, int maxConnections)
         {
@@ -62,7 +61,6 @@ namespace UnityEngine.Networking
             NetworkTransport.Init();
             serverHostId = hostId;
             s_Port = serverPort;
-            active = true;
             return true;
         }
 
@@ -87,7 +85,6 @@ namespace UnityEngine.Networking
             }
             NetworkTransport.RemoveHost(serverHostId);
             serverHostId = -1;
-            active = localClientActive = false;
             s_Connections.Clear();
             s_LocalConnections.Clear();
             foreach (NetworkIdentity id in s_Objects.Values)
@@ -107,7 +104,7 @@ namespace UnityEngine.Networking
         /// <summary>Links a remote client's end to a new server end; false when not listening on that port or full.</summary>
         internal static bool Accept(NetworkConnection clientEnd, int port)
         {
-            if (!active || port != s_Port || s_Connections.Count(c => c != null && c.hostId != -1) >= s_MaxConnections) return false;
+            if (!active || port != s_Port || RemoteConnections().Count() >= s_MaxConnections) return false;
             NetworkConnection conn = new NetworkConnection { hostId = serverHostId, connectionId = System.Math.Max(1, s_Connections.Count), address = "127.0.0.1" };
             Link(clientEnd, conn);
             foreach (NetworkIdentity id in s_Objects.Values) SendSpawn(id, conn);
@@ -120,7 +117,6 @@ namespace UnityEngine.Networking
             if (!active || localClientActive) return false;
             NetworkConnection conn = new NetworkConnection { hostId = -1, connectionId = 0, address = "localClient" };
             s_LocalConnections.Add(conn);
-            localClientActive = true;
             Link(clientEnd, conn);
             foreach (NetworkIdentity id in s_Objects.Values) ShowToLocalClient(id);
             return true;
@@ -141,7 +137,7 @@ namespace UnityEngine.Networking
         {
             int slot = s_Connections.IndexOf(conn);
             if (slot >= 0) s_Connections[slot] = null;
-            if (s_LocalConnections.Remove(conn)) localClientActive = false;
+            s_LocalConnections.Remove(conn);
         }
 
         static NetworkConnection LocalClientEnd { get { return s_LocalConnections.Count > 0 ? s_LocalConnections[0].peer : null; } }
