@@ -67,6 +67,12 @@ namespace UnityEngine.Networking
             return readyConn.Send(MsgType.AddPlayer, msg);
         }
 
+        /// <summary>Drops the net id from the client scene if it shows this identity.</summary>
+        internal static void Forget(NetworkInstanceId netId, NetworkIdentity id)
+        {
+            if (s_Objects.TryGetValue(netId, out NetworkIdentity shown) && shown == id) s_Objects.Remove(netId);
+        }
+
         static NetworkIdentity Find(NetworkMessage msg, NetworkInstanceId netId)
         {
             return msg.conn.client.scene.TryGetValue(netId, out NetworkIdentity id) && id != null ? id : null;
@@ -104,7 +110,7 @@ namespace UnityEngine.Networking
             NetworkIdentity id = Find(msg, msg.reader.ReadNetworkId());
             if (id == null) return;
             msg.conn.client.scene.Remove(id.netId);
-            if (s_Objects.TryGetValue(id.netId, out NetworkIdentity shown) && shown == id) s_Objects.Remove(id.netId);
+            Forget(id.netId, id);
             if (s_SpawnHandlers.TryGetValue(id.assetId, out KeyValuePair<SpawnDelegate, UnSpawnDelegate> handler)) handler.Value(id.gameObject);
             else Object.Destroy(id.gameObject);
         }

@@ -30,7 +30,7 @@ namespace UnityEngine.Networking
 
         protected static void RegisterRpcDelegate(Type invokeClass, int cmdHash, CmdDelegate func)
         {
-            s_Invokers[cmdHash] = new KeyValuePair<Type, CmdDelegate>(invokeClass, func);
+            RegisterCommandDelegate(invokeClass, cmdHash, func);
         }
 
         /// <summary>Finishes a command message and sends it from this client copy to the server; needs authority.</summary>

@@ -48,10 +48,7 @@ namespace UnityEngine.Networking
         internal void OnClosed(NetworkConnection conn)
         {
             if (conn.hostId == -1) return;
-            foreach (KeyValuePair<NetworkInstanceId, NetworkIdentity> e in scene)
-            {
-                if (ClientScene.objects.TryGetValue(e.Key, out NetworkIdentity shown) && shown == e.Value) ClientScene.objects.Remove(e.Key);
-            }
+            foreach (KeyValuePair<NetworkInstanceId, NetworkIdentity> e in scene) ClientScene.Forget(e.Key, e.Value);
             scene.Clear();
             NetworkTransport.RemoveHost(conn.hostId);
         }

@@ -189,7 +189,7 @@ namespace UnityEngine.Networking
         {
             NetworkIdentity id = obj.GetComponent<NetworkIdentity>();
             if (id == null || !s_Objects.Remove(id.netId)) return;
-            if (ClientScene.objects.TryGetValue(id.netId, out NetworkIdentity shown) && shown == id) ClientScene.objects.Remove(id.netId);
+            ClientScene.Forget(id.netId, id);
             NetworkWriter writer = new NetworkWriter();
             writer.StartMessage(MsgType.ObjectDestroy);
             writer.Write(id.netId);
