@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Networking;
 
@@ -15,9 +16,8 @@ public class NetworkClientManager : SingletonMonoBehavior<NetworkClientManager>
 
 	NetworkClient client;
 
-	/// <summary>Messages and payload bytes the server sent since the last reset.</summary>
-	public static int OutboundServerMessages { get; private set; }
-	public static int OutboundServerBytes { get; private set; }
+	/// <summary>Messages the server sent since the last reset.</summary>
+	public static int OutboundServerMessages { get { return outboundMessagesById.Values.Sum(); } }
 
 	public NetworkClient Client { get { return client; } }
 	public bool IsConnected { get { return client != null && client.isConnected; } }
@@ -58,14 +58,11 @@ public class NetworkClientManager : SingletonMonoBehavior<NetworkClientManager>
 
 	public static void ResetTrafficStats()
 	{
-		OutboundServerMessages = OutboundServerBytes = 0;
 		outboundMessagesById.Clear();
 	}
 
 	public static void TrackOutboundServerTraffic(int messageId, int byteCount)
 	{
-		++OutboundServerMessages;
-		OutboundServerBytes += byteCount;
 		outboundMessagesById[messageId] = OutboundServerMessagesWithId(messageId) + 1;
 	}
 
