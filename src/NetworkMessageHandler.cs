@@ -75,11 +75,10 @@ public class NetworkMessageHandler : MonoBehaviour
 		}
 	}
 
-	/// <summary>The id of the MsgType field with that name; -1 and false if there is none.</summary>
-	public static bool ResolveMessageTypeNameToId(string name, out short id)
+	/// <summary>The id of the MsgType field with that name; -1 if there is none.</summary>
+	public static void ResolveMessageTypeNameToId(string name, out short id)
 	{
-		FieldInfo field = typeof(MsgType).GetField(name ?? "", BindingFlags.Public | BindingFlags.Static);
+		FieldInfo field = typeof(MsgType).GetField(name, BindingFlags.Public | BindingFlags.Static);
 		id = field != null ? (short)field.GetValue(null) : (short)-1;
-		return field != null;
 	}
 }
