@@ -10,9 +10,8 @@ public class NetworkRawDataMessage : MessageBase
 		writer.WriteBytesAndSize(rawData, rawData != null ? rawData.Length : 0);
 	}
 
-	/// <summary>An empty reader gives an empty payload.</summary>
 	public override void Deserialize(NetworkReader reader)
 	{
-		rawData = reader.Position < reader.Length ? reader.ReadBytesAndSize() : new byte[0];
+		rawData = reader.ReadBytesAndSize();
 	}
 }

@@ -12,7 +12,6 @@ namespace UnityEngine.Networking
         public NetworkReader(byte[] buffer) { this.buffer = buffer; }
 
         public uint Position { get { return pos; } }
-        public int Length { get { return buffer.Length; } }
 
         public void SeekZero() { pos = 0; }
 
