@@ -17,7 +17,7 @@ namespace UnityEngine.Networking
         internal NetworkClient client;
         internal int channelCount = 2;
         internal int rtt;
-        internal readonly Queue<KeyValuePair<byte[], int>> inbox = new Queue<KeyValuePair<byte[], int>>();
+        internal readonly Queue<byte[]> inbox = new Queue<byte[]>();
 
         /// <summary>Stand-in: true from connecting until either end disconnects.</summary>
         public bool isConnected { get; internal set; }
@@ -37,7 +37,7 @@ namespace UnityEngine.Networking
         public virtual bool SendWriter(NetworkWriter writer, int channelId)
         {
             if (!isConnected || channelId < 0 || channelId >= channelCount) return false;
-            NetworkTransport.Queue(peer, writer.ToArray(), channelId);
+            NetworkTransport.Queue(peer, writer.ToArray());
             return true;
         }
 
@@ -64,10 +64,9 @@ namespace UnityEngine.Networking
         {
             while (inbox.Count > 0)
             {
-                KeyValuePair<byte[], int> item = inbox.Dequeue();
-                NetworkReader reader = new NetworkReader(item.Key);
+                NetworkReader reader = new NetworkReader(inbox.Dequeue());
                 reader.ReadUInt16();
-                NetworkMessage msg = new NetworkMessage { msgType = reader.ReadInt16(), conn = this, reader = reader, channelId = item.Value };
+                NetworkMessage msg = new NetworkMessage { msgType = reader.ReadInt16(), conn = this, reader = reader };
                 if (handlers.TryGetValue(msg.msgType, out NetworkMessageDelegate handler)) handler(msg);
             }
         }

@@ -6,6 +6,5 @@ namespace UnityEngine.Networking
         public short msgType;
         public NetworkConnection conn;
         public NetworkReader reader;
-        public int channelId;
     }
 }

@@ -157,9 +157,9 @@ namespace UnityEngine.Networking
 
         internal static void Unlink(NetworkConnection c) { links.Remove(c); }
 
-        internal static void Queue(NetworkConnection to, byte[] data, int channelId)
+        internal static void Queue(NetworkConnection to, byte[] data)
         {
-            to.inbox.Enqueue(new KeyValuePair<byte[], int>(data, channelId));
+            to.inbox.Enqueue(data);
             if (!pending.Contains(to)) pending.Add(to);
         }
 
@@ -169,7 +169,7 @@ namespace UnityEngine.Networking
             NetworkWriter writer = new NetworkWriter();
             writer.StartMessage(msgType);
             writer.FinishMessage();
-            Queue(to, writer.ToArray(), 0);
+            Queue(to, writer.ToArray());
         }
 
         /// <summary>One tick: due broadcasts go out, the server syncs dirty objects, queued messages are delivered.</summary>
