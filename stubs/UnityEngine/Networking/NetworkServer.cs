@@ -209,7 +209,7 @@ namespace UnityEngine.Networking
                 return false;
             }
             while (players.Count <= playerControllerId) players.Add(new PlayerController());
-            players[playerControllerId] = new PlayerController(player, playerControllerId);
+            players[playerControllerId] = new PlayerController { gameObject = player };
             id.connectionToClient = conn;
             Spawn(player);
             return true;

@@ -3,15 +3,6 @@ namespace UnityEngine.Networking
 {
     public partial class PlayerController
     {
-        public short playerControllerId = -1;
         public GameObject gameObject;
-
-        public PlayerController() { }
-
-        internal PlayerController(GameObject go, short playerControllerId)
-        {
-            gameObject = go;
-            this.playerControllerId = playerControllerId;
-        }
     }
 }
