@@ -22,8 +22,6 @@ namespace UnityEngine
             internetReachability = NetworkReachability.NotReachable;
         }
 
-        public static void Quit() { Quit(0); }
-
         public static void Quit(int exitCode)
         {
             QuitRequested = true;

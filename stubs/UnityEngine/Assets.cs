@@ -7,11 +7,5 @@ namespace UnityEngine
         public Vector2 mainTextureScale = Vector2.one;
     }
 
-    public partial class Mesh : Object { }
-
-    public partial class Texture : Object { }
-
-    public partial class Texture2D : Texture { }
-
     public partial class AudioClip : Object { }
 }

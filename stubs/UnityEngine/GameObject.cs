@@ -12,7 +12,6 @@ namespace UnityEngine
         bool active = true;
 
         public int layer;
-        public string tag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
 
@@ -72,18 +71,13 @@ namespace UnityEngine
             return list;
         }
 
-        public bool CompareTag(string value) { return tag == value; }
-
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
         public Component AddComponent(Type type)
         {
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                {
-                    if (needed != null && GetComponent(needed) == null) AddComponent(needed);
-                }
+                if (GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
             }
             Component c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
@@ -150,16 +144,6 @@ namespace UnityEngine
             }
         }
 
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                T found = t.gameObject.GetComponent<T>();
-                if (found != null) return found;
-            }
-            return default(T);
-        }
-
         /// <summary>The active object of that name; a name with '/' is a path from a root object.</summary>
         public static GameObject Find(string name)
         {
@@ -182,17 +166,6 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (GameObject go in All)
-            {
-                if (go.tag == tag && go.activeInHierarchy) return go;
-            }
-            return null;
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 
         internal override void DestroyNow()
         {
@@ -217,7 +190,6 @@ namespace UnityEngine
         {
             GameObject copy = new GameObject(name);
             copy.layer = layer;
-            copy.tag = tag;
             copy.active = false;
             copy.wasActiveBeforeClone = active;
             Transform t = transform, ct = copy.transform;

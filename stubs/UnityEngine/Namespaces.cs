@@ -2,4 +2,3 @@
 namespace UnityEngine.Audio { public static class NamespaceMarker { } }
 namespace UnityEngine.UI { public static class NamespaceMarker { } }
 namespace UnityEngine.EventSystems { public static class NamespaceMarker { } }
-namespace UnityEngine.SceneManagement { public static class NamespaceMarker { } }

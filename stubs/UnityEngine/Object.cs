@@ -44,13 +44,11 @@ namespace UnityEngine
             EngineLoop.ScheduleDestroy(obj, Time.time + Math.Max(0f, t));
         }
 
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets = false)
+        public static void DestroyImmediate(Object obj)
         {
             if (obj is null || obj.destroyed) return;
             obj.DestroyNow();
         }
-
-        public static void DontDestroyOnLoad(Object target) { }
 
         internal virtual void DestroyNow() { destroyed = true; }
 
@@ -93,30 +91,7 @@ namespace UnityEngine
             return copy;
         }
 
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            Object copy = CopyOf(original);
-            copy.name = original.name + "(Clone)";
-            GameObject go = copy as GameObject ?? (copy as Component)?.gameObject;
-            if (go != null)
-            {
-                go.transform.SetParent(parent, false);
-                go.ActivateClone();
-            }
-            return copy;
-        }
-
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent);
-        }
 
         public static T FindObjectOfType<T>() where T : Object
         {

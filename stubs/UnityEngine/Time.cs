@@ -11,24 +11,20 @@ namespace UnityEngine
         public static float tickLength = 1f / 60f;
         public static float timeScale = 1f;
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static int frameCount { get; private set; }
         public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
 
         internal static void Advance()
         {
             frameCount++;
-            unscaledDeltaTime = tickLength;
             deltaTime = tickLength * timeScale;
-            unscaledTime += unscaledDeltaTime;
             time += deltaTime;
         }
 
         internal static void ResetClock()
         {
-            time = unscaledTime = deltaTime = unscaledDeltaTime = 0f;
+            time = deltaTime = 0f;
             frameCount = 0;
             timeScale = 1f;
         }
