@@ -174,7 +174,7 @@ public class PersistentData : SingletonMonoBehavior<PersistentData>
 	}
 
 	/// <summary>The concrete types a type stands for: itself, or every one for All.</summary>
-	static IEnumerable<DataType> Concrete(DataType type)
+	internal static IEnumerable<DataType> Concrete(DataType type)
 	{
 		for (DataType t = 0; t < DataType.Count; t++)
 		{

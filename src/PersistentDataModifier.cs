@@ -46,9 +46,8 @@ public class PersistentDataModifier : MonoBehaviour
 				break;
 		}
 		// Add and Toggle change each concrete type on its own; a missing entry starts from the value.
-		for (PersistentData.DataType t = 0; t < PersistentData.DataType.Count; t++)
+		foreach (PersistentData.DataType t in PersistentData.Concrete(type))
 		{
-			if (type != PersistentData.DataType.All && t != type) continue;
 			if (kind == ValueKind.Int)
 			{
 				PersistentData.DataBase<int> element = data.GetIntElementForCaching(key, collection, t);
