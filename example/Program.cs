@@ -87,7 +87,7 @@ static class Program
             Console.WriteLine("tick " + Time.frameCount + ":");
             Report(node, dps, dargs);
         }
-        if (node is uScriptLogic) type.GetMethod("OnDisable")?.Invoke(node, null);
+        type.GetMethod("OnDisable")?.Invoke(node, null);
     }
 
     static object DefaultFor(ParameterInfo p, Type t)
@@ -101,7 +101,7 @@ static class Program
     {
         for (int i = 0; i < ps.Length; i++)
         {
-            if (ps[i].IsOut) Console.WriteLine("  " + ps[i].Name + " = " + Show(values[i]));
+            if (ps[i].ParameterType.IsByRef) Console.WriteLine("  " + ps[i].Name + " = " + Show(values[i]));
         }
         foreach (PropertyInfo p in node.GetType().GetProperties())
         {
