@@ -1,7 +1,7 @@
 // The start: does the uScript host's part for nodes named on the command line.
 // Usage: Example NodeClass[.Input] value... [+ NodeClass[.Input] value...]...
 // Values: numbers, true/false, strings, enum names, vectors and colours as x,y,z[,w], arrays as a|b|c,
-// "null"; a GameObject (or component) socket takes a name, found or created.
+// "null"; a GameObject, Object or component socket takes a name, found or created; a LayerMask a number.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -117,6 +117,8 @@ static class Program
         if (v is double d) return d.ToString("R", CultureInfo.InvariantCulture);
         if (v is System.Collections.IEnumerable e) return "[" + string.Join(", ", e.Cast<object>().Select(Show)) + "]";
         if (v is UnityEngine.Object o) return o == null ? "null" : o.name;
+        if (v is LayerMask m) return m.value.ToString(CultureInfo.InvariantCulture);
+        if (v is UnityEngine.SceneManagement.Scene sc) return sc.name ?? "";
         return Convert.ToString(v, CultureInfo.InvariantCulture);
     }
 
@@ -133,7 +135,8 @@ static class Program
             Type et = t.GetGenericArguments()[0];
             return Activator.CreateInstance(t, ToArray(text.Length == 0 ? new string[0] : text.Split('|'), et));
         }
-        if (t == typeof(GameObject)) return GameObject.Find(text) ?? new GameObject(text);
+        if (t == typeof(GameObject) || t == typeof(UnityEngine.Object)) return GameObject.Find(text) ?? new GameObject(text);
+        if (t == typeof(LayerMask)) return (LayerMask)int.Parse(text, inv);
         if (typeof(Component).IsAssignableFrom(t))
         {
             GameObject go = GameObject.Find(text) ?? new GameObject(text);
