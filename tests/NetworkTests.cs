@@ -299,6 +299,9 @@ public class NetworkTests : NodeTest
         Assert.Same(o, found);
         find.In(-1, out found);
         Assert.Null(found);
+        new uScriptAct_ServerShutdown().In(true, false);
+        find.In(2, out found);
+        Assert.Null(found);
 
         uScriptCon_CompareNetworkInstanceIds compare = new uScriptCon_CompareNetworkInstanceIds();
         compare.In(new NetworkInstanceId(5), new NetworkInstanceId(5));

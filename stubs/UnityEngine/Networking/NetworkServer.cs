@@ -89,7 +89,9 @@ namespace UnityEngine.Networking
             s_LocalConnections.Clear();
             foreach (NetworkIdentity id in s_Objects.Values)
             {
-                if (id != null) id.ResetState();
+                if (id == null) continue;
+                ClientScene.Forget(id.netId, id);
+                id.ResetState();
             }
             s_Objects.Clear();
         }
