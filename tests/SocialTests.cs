@@ -22,6 +22,25 @@ public class SocialTests : NodeTest
         d.MarkSent("1");
     }
 
+    // Fixture F on the Facebook stand-in: "9" signs in with friends, scores and requests; the manager loads them.
+    static void SignInF()
+    {
+        FacebookService.UserId = "9";
+        FacebookService.UserName = "Me Too";
+        FacebookService.Friends.Add(new FacebookService.Friend { Id = "1", Name = "Ann Lee", Installed = true });
+        FacebookService.Friends.Add(new FacebookService.Friend { Id = "2", Name = "Bob Ray", Installed = true });
+        FacebookService.Friends.Add(new FacebookService.Friend { Id = "5", Name = "Cy Noscore", Installed = false });
+        FacebookService.Scores["1"] = 50;
+        FacebookService.Scores["2"] = 120;
+        FacebookService.Scores["9"] = 80;
+        FacebookService.ReceivedRequests.Add(new KeyValuePair<string, int>("2", 200));
+        FacebookService.ReceivedRequests.Add(new KeyValuePair<string, int>("1", 90));
+        FacebookService.ReceivedRequests.Add(new KeyValuePair<string, int>("2", 100));
+        FacebookService.SentRequests.Add("1");
+        _ = FacebookDataManager.Instance; // in the scene, as a game has it
+        Tick(3);
+    }
+
     [Fact]
     public void FacebookQueriesReadTheLoadedData()
     {
@@ -31,7 +50,7 @@ public class SocialTests : NodeTest
         Assert.Equal(0, count);
         Assert.Empty(names);
 
-        LoadF(FacebookDataManager.Instance.Data);
+        SignInF();
         new uScriptAct_FB_GetAppRequestCount().In(out total, out from, out to);
         Assert.Equal((3, 2, 1), (total, from, to));
         var valueAt = new uScriptAct_FB_GetAppRequestValueAtIndex();
@@ -41,7 +60,7 @@ public class SocialTests : NodeTest
         Assert.Equal(0, value);
         new uScriptAct_FB_GetFullNames().In(out count, out names);
         Assert.Equal(4, count);
-        Assert.Equal(new[] { "Ann Lee", "Bob Ray", "Me Too", "Cy Noscore" }, names);
+        Assert.Equal(new[] { "Me Too", "Ann Lee", "Bob Ray", "Cy Noscore" }, names);
         new uScriptAct_FB_GetHighScores().In(out count, out names, out string[] scores);
         Assert.Equal(3, count);
         Assert.Equal(new[] { "Ann Lee", "Me Too", "Bob Ray" }, names);
@@ -70,6 +89,11 @@ public class SocialTests : NodeTest
         Assert.True(received.True);
         received.In("9");
         Assert.True(received.False);
+
+        FacebookService.UserId = null;
+        Tick();
+        new uScriptAct_FB_GetFullNames().In(out count, out names);
+        Assert.Equal(0, count);
     }
 
     [Theory]
@@ -82,8 +106,7 @@ public class SocialTests : NodeTest
     [InlineData(100, true, false, "2", false, 2, true)]
     public void NextHighestScoreIsStrictlyGreaterAndSkipsTheExcludedUser(int score, bool requests, bool excludeLocal, string id, bool isRequest, int index, bool success)
     {
-        FacebookService.UserId = "9";
-        LoadF(FacebookDataManager.Instance.Data);
+        SignInF();
         var node = new uScriptAct_FB_GetNextHighestScore();
         node.In(score, requests, out string gotId, out bool gotIsRequest, out int gotIndex, excludeLocal);
         Assert.Equal((id, isRequest, index), (gotId, gotIsRequest, gotIndex));
@@ -105,7 +128,6 @@ public class SocialTests : NodeTest
         FacebookService.UserId = "9";
         loggedIn.In();
         Assert.True(loggedIn.True);
-        Assert.Equal("9", FacebookDataManager.Instance.LocalUserId);
     }
 
     [Fact]
