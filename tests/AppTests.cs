@@ -103,8 +103,17 @@ public class AppTests : NodeTest
         GameObject o = new GameObject("agent");
         NavMeshAgent agent = o.AddComponent<NavMeshAgent>();
         agent.destination = new Vector3(5, 0, 5);
+        agent.nextPosition = new Vector3(2, 0, 1);
         agent.velocity = new Vector3(1, 0, 0);
+        agent.desiredVelocity = new Vector3(0, 0, 2);
+        agent.speed = 4f;
+        agent.angularSpeed = 90f;
+        agent.acceleration = 6f;
+        agent.stoppingDistance = 1.5f;
+        agent.radius = 0.75f;
+        agent.height = 1.8f;
         agent.obstacleAvoidanceType = ObstacleAvoidanceType.LowQualityObstacleAvoidance;
+        agent.avoidancePriority = 30;
         uScriptAct_GetAgentDestination destination = new uScriptAct_GetAgentDestination();
         destination.In(o, out Vector3 target);
         Assert.Equal(new Vector3(5, 0, 5), target);
@@ -113,16 +122,18 @@ public class AppTests : NodeTest
         new uScriptAct_GetAgentSteeringProperties().In(o, out float speed, out float angular, out float acceleration, out float stopping);
         new uScriptAct_GetAgentVelocity().In(o, out Vector3 velocity, out Vector3 desired);
         new uScriptAct_GetAvoidancePropertiesForAgent().In(o, out float radius, out float height, out ObstacleAvoidanceType quality, out int priority);
-        Assert.Equal((3.5f, 120f, 8f, 0f), (speed, angular, acceleration, stopping));
-        Assert.Equal(new Vector3(1, 0, 0), velocity);
-        Assert.Equal((0.5f, 2f, ObstacleAvoidanceType.LowQualityObstacleAvoidance, 50), (radius, height, quality, priority));
+        Assert.Equal(new Vector3(2, 0, 1), next);
+        Assert.Equal((4f, 90f, 6f, 1.5f), (speed, angular, acceleration, stopping));
+        Assert.Equal((new Vector3(1, 0, 0), new Vector3(0, 0, 2)), (velocity, desired));
+        Assert.Equal((0.75f, 1.8f, ObstacleAvoidanceType.LowQualityObstacleAvoidance, 30), (radius, height, quality, priority));
 
         destination.In(new GameObject("none"), out target);
         Assert.True(destination.False);
         new uScriptAct_GetAvoidancePropertiesForAgent().In(null, out radius, out height, out quality, out priority);
         Assert.Equal(ObstacleAvoidanceType.NoObstacleAvoidance, quality);
-        new uScriptAct_GetNavMeshHitProperties().In(new NavMeshHit(), out float distance, out bool hit, out int mask, out Vector3 normal, out Vector3 position);
-        Assert.False(hit);
+        NavMeshHit navHit = new NavMeshHit { position = new Vector3(1, 2, 3), normal = Vector3.up, distance = 2.5f, mask = 4, hit = true };
+        new uScriptAct_GetNavMeshHitProperties().In(navHit, out float distance, out bool hit, out int mask, out Vector3 normal, out Vector3 position);
+        Assert.Equal((2.5f, true, 4, Vector3.up, new Vector3(1, 2, 3)), (distance, hit, mask, normal, position));
     }
 
     [Fact]
@@ -133,7 +144,9 @@ public class AppTests : NodeTest
         Assert.Equal(new[] { 8, 9 }, Prime31.EtceteraAndroid.PendingNotificationIds);
         new uScriptAct_CancelAllLocalNotification().In();
         Assert.Empty(Prime31.EtceteraAndroid.PendingNotificationIds);
-        Assert.True(new uScriptAct_ClearAppNotificationBadge().Out);
+        uScriptAct_ClearAppNotificationBadge badge = new uScriptAct_ClearAppNotificationBadge();
+        badge.In();
+        Assert.True(badge.Out);
         new uScriptAct_GetLocalNotificationCount().In(out int count);
         Assert.Equal(0, count);
         Assert.True(new uScriptCon_HasReceivedLocalNotification().False);

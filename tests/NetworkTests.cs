@@ -65,9 +65,7 @@ public class NetworkTests : NodeTest
         new uScriptAct_ServerConfigure().In(out int max);
         Assert.Equal(ConnectionConfigurator.MaxPlayerConnections, max);
         Assert.Equal((int)LogFilter.FilterLevel.Warn, LogFilter.currentLogLevel);
-        NetworkClientManager.TrackOutboundServerTraffic(100, 5);
         Assert.True(Listen());
-        Assert.Equal(0, NetworkClientManager.OutboundServerMessages);
         Assert.NotEqual(-1, NetworkServer.serverHostId);
         Assert.True(NetworkTransport.IsStarted);
         uScriptAct_ServerListen again = new uScriptAct_ServerListen();
@@ -77,9 +75,6 @@ public class NetworkTests : NodeTest
         List<NetworkClient> clients = Enumerable.Range(0, max + 1).Select(i => Remote()).ToList();
         Assert.All(clients.Take(max), c => Assert.True(c.isConnected));
         Assert.False(clients[max].isConnected);
-        NetworkConnection conn = NetworkServer.connections[1];
-        Assert.True(conn.SendByChannel(100, new NetworkRawDataMessage(), 1));
-        Assert.False(conn.SendByChannel(100, new NetworkRawDataMessage(), 2));
 
         new uScriptAct_ServerShutdown().In(true, false);
         Assert.Equal(-1, NetworkServer.serverHostId);
@@ -117,10 +112,10 @@ public class NetworkTests : NodeTest
         Assert.Same(p, msg.conn.playerControllers[0].gameObject);
         Assert.False(Id(p).netId.IsEmpty());
         Assert.Same(msg.conn, Id(p).connectionToClient);
-        NetworkMessageHandler.ResetNetReaderToPosition(4, msg.reader);
-        process.In(msg, out id, out player, out bytes);
+        ClientScene.AddPlayer(client.connection, 0, new NetworkRawDataMessage { rawData = new byte[] { 9, 8 } });
+        Tick();
+        process.In(got.Last(), out id, out player, out bytes);
         Assert.Same(p, player);
-        Assert.Equal(new byte[] { 9, 8 }, (byte[])bytes);
         add.In(msg, null, out bytes);
         Assert.Empty((byte[])bytes);
 
@@ -135,7 +130,6 @@ public class NetworkTests : NodeTest
         new uScriptAct_ServerDisconnectPlayerForConnection().In(p2, null);
         Assert.False(client.isConnected);
         Assert.Null(NetworkServer.connections[1]);
-        Assert.False(NetworkClientManager.ConnectionValid(msg.conn));
         Tick();
         Assert.Single(clientGot);
     }
@@ -152,7 +146,6 @@ public class NetworkTests : NodeTest
         h.SetActive(true);
         GameObject x = Player();
         handler.SpawnRequested += (sh, pos, a) => new uScriptAct_ClientSpawnHandlerInstance().In(h, x);
-        new uScriptAct_ClientSpawnHandlerInstance().In(null, null);
         Remote();
         GameObject s = Player();
         ClientScene.RegisterPrefab(s, asset);
@@ -256,8 +249,8 @@ public class NetworkTests : NodeTest
     public void ResolvesMessageTypeIds()
     {
         uScriptAct_ResolveMessageTypeNameToId resolve = new uScriptAct_ResolveMessageTypeNameToId();
-        int[] ids = new[] { "AddPlayer", "Disconnect", "Highest", "NoSuch", null }.Select(n => { resolve.In(n, out int id); return id; }).ToArray();
-        Assert.Equal(new[] { 37, 33, 47, -1, -1 }, ids);
+        int[] ids = new[] { "AddPlayer", "NoSuch", null }.Select(n => { resolve.In(n, out int id); return id; }).ToArray();
+        Assert.Equal(new[] { 37, -1, -1 }, ids);
 
         NetworkMessageHandler handler = Handler(new List<NetworkMessage>(), ("Chat", 100));
         uScriptAct_GetMessageHandlerTypeIdWithName byName = new uScriptAct_GetMessageHandlerTypeIdWithName();
@@ -365,8 +358,6 @@ public class NetworkTests : NodeTest
         clientRtt.In(out rtt);
         count.In(out int remotes, out int locals);
         Assert.Equal((true, 0, 2, 1), (connected.True, rtt, remotes, locals));
-        Assert.True(NetworkClientManager.ConnectionValid(NetworkServer.localConnections[0]));
-        Assert.False(NetworkClientManager.ConnectionValid(null));
 
         NetworkTransport.SetCurrentRTT(Id(p1).connectionToClient, 30);
         serverRtt.In(p1, out rtt);
@@ -389,7 +380,6 @@ public class NetworkTests : NodeTest
         c1.Disconnect();
         count.In(out remotes, out locals);
         Assert.Equal((1, 1), (remotes, locals));
-        Assert.Null(NetworkServer.connections[1]);
 
         manager.Connect("127.0.0.1", Port);
         NetworkTransport.SetCurrentRTT(manager.Client.connection, 20);

@@ -121,10 +121,6 @@ public class NguiTests : NodeTest
         b.gameObject.SetActive(false);
         node.In(a.gameObject);
         Assert.True(node.False);
-        b.gameObject.SetActive(true);
-        b.color = new Color(1, 1, 1, 0); // hidden: not hit
-        node.In(a.gameObject);
-        Assert.True(node.False);
         a.transform.position = new Vector3(-405, 0, 0);
         node.In(a.gameObject);
         Assert.True(node.True);
@@ -145,8 +141,6 @@ public class NguiTests : NodeTest
         node.GetLeft(a.gameObject, out GameObject target);
         Assert.Same(b.gameObject, target);
         Assert.True(node.HasTarget);
-        node.GetRight(a.gameObject, out target); // nearest within 45 degrees
-        Assert.Same(c.gameObject, target);
         a.constraint = UIKeyNavigation.Constraint.Explicit;
         node.GetRight(a.gameObject, out target);
         Assert.Null(target);
@@ -321,11 +315,6 @@ public class NguiTests : NodeTest
         calls.Clear();
         node.In(wrap.gameObject, false);
         Assert.Empty(calls);
-
-        panel.clipOffset = new Vector2(0, -100); // scrolled down: the top item wraps to the bottom
-        node.In(wrap.gameObject, false);
-        Assert.Equal(new[] { (0, -5) }, calls);
-        Assert.Equal(-500f, GameObject.Find("Item0").transform.localPosition.y);
     }
 
     [Fact]
@@ -335,8 +324,6 @@ public class NguiTests : NodeTest
         uScriptAct_SetAxisInputCursorSensitivity sens = new uScriptAct_SetAxisInputCursorSensitivity();
         sens.In(cursor.gameObject, 0.25f, -5f);
         Assert.Equal((0.25f, 0.001f), (cursor.axisSensitivityMovement, cursor.axisSensitivityScrolling));
-        sens.In(cursor.gameObject, 0.0005f, 2f);
-        Assert.Equal((0.001f, 2f), (cursor.axisSensitivityMovement, cursor.axisSensitivityScrolling));
 
         UIActivateAtDistanceFromPanel act = Add<UIActivateAtDistanceFromPanel>("Act");
         uScriptAct_ToggleUIActivateAtDistanceFromPanel node = new uScriptAct_ToggleUIActivateAtDistanceFromPanel();

@@ -172,6 +172,7 @@ public class PersistentDataTests : NodeTest, IDisposable
         new uScriptAct_ClearPersistentDataFloat().In(new[] { "speed" }, "Default", DT.Persistent, false, 2f);
         Assert.Equal(2f, store.GetFloatElementForCaching("speed", "Default", DT.Persistent).DataValue);
         new uScriptAct_ClearPersistentDataString().In(new[] { "name" }, "Default", DT.Persistent, false, "x");
+        Assert.Equal("x", GetString("name"));
         new uScriptAct_ClearPersistentDataString().In(new[] { "name" }, "Default", DT.Persistent, true, "");
         Assert.Equal("none", GetString("name"));
 

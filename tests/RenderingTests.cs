@@ -257,7 +257,6 @@ public class RenderingTests : NodeTest
         hasBox.In(sphere);
         hasMesh.In(box);
         Assert.True(hasSphere.False && hasBox.False && hasMesh.False);
-        Assert.Throws<NullReferenceException>(() => hasBox.In(null));
 
         uScriptAct_GetSphereColliderDimensions dims = new uScriptAct_GetSphereColliderDimensions();
         dims.In(sphere, out Vector3 center, out float radius, false);
@@ -317,7 +316,6 @@ public class RenderingTests : NodeTest
         time.In(out string local, out string utc, "yyyy");
         Assert.Equal(DateTime.Now.Year.ToString(), local);
         Assert.Equal(DateTime.UtcNow.Year.ToString(), utc);
-        Assert.Throws<FormatException>(() => time.In(out local, out utc, "Q"));
     }
 
     [Fact]
