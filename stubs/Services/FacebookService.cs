@@ -4,6 +4,7 @@
 // answer on the next tick, empty while nobody is signed in; nothing is sent.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public static class FacebookService
@@ -53,7 +54,7 @@ public static class FacebookService
 
     public static void LoadScores(Action<KeyValuePair<string, int>[]> callback)
     {
-        ServiceCallbacks.Later(() => callback(IsLoggedIn ? new List<KeyValuePair<string, int>>(Scores).ToArray() : new KeyValuePair<string, int>[0]));
+        ServiceCallbacks.Later(() => callback(IsLoggedIn ? Scores.ToArray() : new KeyValuePair<string, int>[0]));
     }
 
     public static void LoadAppRequests(Action<KeyValuePair<string, int>[], string[]> callback)
