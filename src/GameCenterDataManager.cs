@@ -22,7 +22,7 @@ public class GameCenterDataManager : SingletonMonoBehavior<GameCenterDataManager
 		get { return data; }
 	}
 
-	bool IsLoggedIn
+	public bool IsLoggedIn
 	{
 		get { return !string.IsNullOrEmpty(localPlayerId); }
 	}

@@ -35,6 +35,7 @@ public class uScriptAct_AL_InitializeSDK : uScriptLogic
 
       if(initialized == false)
       {
+         AppLovin.SetSdkKey(SDKKey);
          AppLovin.InitializeSdk();
       }
 

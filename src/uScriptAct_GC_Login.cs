@@ -60,7 +60,7 @@ public class uScriptAct_GC_Login : uScriptLogic
 			return;
 		}
 
-		bool a = true;
+		bool a = SingletonMonoBehavior<GameCenterDataManager>.Instance.IsLoggedIn;
 		if (a)
         {
             if (LoginSucceed != null)

@@ -38,9 +38,8 @@ public class uScriptAct_GC_RefreshFriendList : uScriptLogic
 		string leaderboardId
 	)
 	{
-		// Stays true when no manager exists, so Refreshing reports true even though no request was
-		// made.
-		requestTriggered = true;
+		// Defaults to false, so an absent manager reports Using Cache.
+		requestTriggered = false;
 
 		if (SingletonMonoBehavior<GameCenterDataManager>.Instance != null)
 		{

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Analytics;
 using UnityEngine.Audio;
@@ -39,9 +40,8 @@ public class uScriptAct_UA_Transaction : uScriptLogic
 
 		decimal value;
 
-		// Decimal.TryParse uses the current culture, so a price such as "1.99" may fail to parse
-		// or parse differently on devices using a comma as the decimal separator.
-		if(String.IsNullOrEmpty(price) || !Decimal.TryParse(price, out value))
+		// The price is read in the invariant culture, so "1.99" means the same on every device.
+		if(String.IsNullOrEmpty(price) || !Decimal.TryParse(price, NumberStyles.Number, CultureInfo.InvariantCulture, out value))
 		{
 			return;
 		}

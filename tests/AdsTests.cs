@@ -31,7 +31,7 @@ public class AdsTests : NodeTest
         new uScriptAct_AL_ShowInterstitialAd().In();
         new uScriptAct_AL_LoadIncentivizedInterstitialAd().In();
         new uScriptAct_AL_ShowIncentivizedInterstitialAd().In();
-        Assert.Equal(new[] { "InitializeSdk", "SetVerboseLoggingOn:true", "SetVerboseLoggingOn:false", "PreloadInterstitial",
+        Assert.Equal(new[] { "SetSdkKey:k", "InitializeSdk", "SetVerboseLoggingOn:true", "SetVerboseLoggingOn:false", "PreloadInterstitial",
             "ShowInterstitial", "LoadRewardedInterstitial", "ShowRewardedInterstitial" }, AppLovin.Calls);
         preloaded.In();
         incent.In();

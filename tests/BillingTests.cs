@@ -209,6 +209,11 @@ public class BillingTests : NodeTest
             Assert.Equal(new Dictionary<string, object> { { "level", 3 }, { "score", 120 } }, Analytics.CustomEvents[0].Value);
             Assert.Empty(Analytics.CustomEvents[1].Value);
 
+            // A device whose culture writes a comma for the decimal point.
+            CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            comma.NumberFormat.NumberGroupSeparator = ".";
+            CultureInfo.CurrentCulture = comma;
             var transaction = new uScriptAct_UA_Transaction();
             transaction.In("gold", "1.99", "USD", "", "sig");
             transaction.In("gold", "abc", "USD", "", "");

@@ -274,7 +274,7 @@ public class SocialTests : NodeTest
         login.LoginFailed += (s, e) => failed++;
         login.In();
         Tick();
-        Assert.Equal((1, 0), (succeeded, failed));
+        Assert.Equal((0, 1), (succeeded, failed));
 
         var friends = new uScriptAct_GC_RefreshFriendList();
         friends.In(true, "lb");

@@ -15,6 +15,7 @@ public static partial class AppLovin
         EngineLoop.ResetServices += () => { Calls.Clear(); InterstitialPreloaded = IncentInterstitialReady = false; };
     }
 
+    public static void SetSdkKey(string sdkKey) { Calls.Add("SetSdkKey:" + sdkKey); }
     public static void InitializeSdk() { Calls.Add("InitializeSdk"); }
     public static void SetVerboseLoggingOn(string verboseLogging) { Calls.Add("SetVerboseLoggingOn:" + verboseLogging); }
     public static void PreloadInterstitial() { Calls.Add("PreloadInterstitial"); }
