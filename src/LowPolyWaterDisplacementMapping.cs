@@ -134,7 +134,7 @@ public class LowPolyWaterDisplacementMapping : MonoBehaviour
 							// SetVertices need readable data.
 							if (mesh != null && mesh.isReadable)
 							{
-								meshes.Add(new MeshData(mesh, meshFilters[j].GetComponent<Renderer>(), meshObjects[i].transform, owner));
+								meshes.Add(new MeshData(mesh, meshFilters[j].GetComponent<Renderer>(), meshFilters[j].transform, owner));
 							}
 						}
 					}
@@ -221,6 +221,15 @@ public class LowPolyWaterDisplacementMapping : MonoBehaviour
 		}
 		for (int i = 0; i < meshes.Count; ++i)
 		{
+			// Displaced meshes get their source vertices back, so the shared mesh keeps its shape.
+			if (meshes[i].modified)
+			{
+				meshes[i].meshInstance.SetVertices(meshes[i].sourceVerts);
+				if (recalculateNormals)
+				{
+					meshes[i].meshInstance.RecalculateNormals();
+				}
+			}
 			meshes[i].Clear();
 		}
 		meshes.Clear();
@@ -404,9 +413,9 @@ public class LowPolyWaterDisplacementMapping : MonoBehaviour
 						if (pixel.z > 0)
 						{
 							// A viewport x of 0.5 on a 128 map reads pixel 64; an edge value of
-							// 1.0 gives 128, one past the last index.
-							x = Mathf.RoundToInt(pixel.x * widthF);
-							y = Mathf.RoundToInt(pixel.y * heightF);
+							// 1.0 reads the last pixel, 127.
+							x = Mathf.Min(Mathf.RoundToInt(pixel.x * widthF), width - 1);
+							y = Mathf.Min(Mathf.RoundToInt(pixel.y * heightF), height - 1);
 
 							pixelValue = displacementMap.GetPixel(x, y);
 							// Channel values are 0 to 1, so a vertex sinks by at most

@@ -72,9 +72,9 @@ public class uScriptAct_CombineChildMeshes : uScriptLogic {
 
 					// Prepare Instance Data.
 					instance.mesh = meshFilter.sharedMesh;
-					// Uses local position, rotation and scale only, so the result is correct only
-					// for direct children of Root. Deeper nodes lose their parents' transforms.
-					instance.transform = Matrix4x4.TRS(meshFilter.transform.localPosition, meshFilter.transform.localRotation, meshFilter.transform.localScale);
+					// Places each mesh in Root's space through the whole chain of transforms between
+					// them, so deeper nodes keep their parents' transforms.
+					instance.transform = root.transform.worldToLocalMatrix * meshFilter.transform.localToWorldMatrix;
 
 					// Add Instances to the Mesh Instance List. 
 					meshInstances.Add(instance);

@@ -61,8 +61,13 @@ public class uScriptAct_EmitParticlesAtPositions : uScriptLogic {
 		// Determine how many positions objects there are. 
 		int count = positionObjects == null ? 0 : positionObjects.Length;
 			
-		// Needs startIndex <= finalIndex (Final Index is inclusive), so the default finalIndex of -1
-		// means nothing is emitted, and a single index emits one particle.
+		// The default finalIndex of -1 runs to the end of the list.
+		if (finalIndex < 0) {
+
+			finalIndex = count - 1;
+		}
+
+		// Needs startIndex <= finalIndex (Final Index is inclusive), so a single index emits one particle.
 		if (count > 0 && startIndex > -1 && startIndex < count && startIndex <= finalIndex) {
 				
 			// Check that the final index will not exceed the list.

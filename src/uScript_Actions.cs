@@ -98,9 +98,9 @@ public class uScriptAct_GetParticleStartSpeed : uScriptLogic
         }
 
         // The start speed curve is sampled at time 0 for the min output and at time 1 for the max
-        // output. These are two separate Evaluate calls.
-        startSpeedMin = pSystem.main.startSpeed.Evaluate(0);
-        startSpeedMax = pSystem.main.startSpeed.Evaluate(1);
+        // output, with the lerp factor picking the lower or upper of two constants or curves.
+        startSpeedMin = pSystem.main.startSpeed.Evaluate(0, 0);
+        startSpeedMax = pSystem.main.startSpeed.Evaluate(1, 1);
     }
 }
 

@@ -38,7 +38,7 @@ public class RenderingTests : NodeTest
     {
         GameObject root = new GameObject("R");
         MeshRenderer c1 = MeshObject("C1", new Vector3(1, 0, 0), root.transform, Triangle());
-        MeshRenderer c2 = MeshObject("C2", new Vector3(0, 2, 0), root.transform, Triangle());
+        MeshRenderer c2 = MeshObject("C2", new Vector3(0, 2, 0), c1.transform, Triangle());
         MeshRenderer empty = MeshObject("E", Vector3.zero, root.transform, null);
         GameObject target = new GameObject("T");
         MeshFilter targetFilter = target.AddComponent<MeshFilter>();
@@ -48,7 +48,7 @@ public class RenderingTests : NodeTest
         Assert.Equal(6, v.Length);
         Near(new Vector3(1, 0, 0), v[0]);
         Near(new Vector3(2, 0, 0), v[2]);
-        Near(new Vector3(0, 3, 0), v[4]);
+        Near(new Vector3(1, 3, 0), v[4]);
         Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, targetFilter.sharedMesh.triangles);
         Assert.False(c1.enabled || c2.enabled);
         Assert.True(empty.enabled);
@@ -451,10 +451,12 @@ public class RenderingTests : NodeTest
         emit.In(fx, positions, 1, 1);
         Assert.Equal(1, ps.GetParticles(read));
         Near(new Vector3(4, 5, 6), read[0].position);
-        emit.In(fx, positions, 0, -1);
         emit.In(fx, null, 0, 2);
         emit.In(fx, positions, 3, 5);
         Assert.Equal(1, ps.particleCount);
+        emit.In(fx, positions, 1, -1);
+        Assert.Equal(3, ps.GetParticles(read));
+        Near(new Vector3(7, 8, 9), read[2].position);
 
         ParticleSystem child = At("Child", Vector3.zero, fx.transform).AddComponent<ParticleSystem>();
         ps.Emit(10);
@@ -472,6 +474,9 @@ public class RenderingTests : NodeTest
         main.startSpeed = new ParticleSystem.MinMaxCurve(1f, AnimationCurve.Linear(0f, 2f, 1f, 8f));
         speed.In(fx, out min, out max);
         Assert.Equal((2f, 8f), (min, max));
+        main.startSpeed = new ParticleSystem.MinMaxCurve(3f, 7f);
+        speed.In(fx, out min, out max);
+        Assert.Equal((3f, 7f), (min, max));
         speed.In(new GameObject("NoFx"), out min, out max);
         Assert.Equal((0f, 0f), (min, max));
     }

@@ -137,7 +137,11 @@ public class WaterTests : NodeTest
     {
         Camera cam = MapCamera();
         Mesh mesh = Water("Water", null);
-        Mapping(cam, true, null, "Water");
+        // The mesh sits on a child of the listed object, offset from it.
+        GameObject pool = new GameObject("Pool");
+        pool.transform.position = new Vector3(-10f, 0f, 0f);
+        GameObject.Find("Water").transform.SetParent(pool.transform);
+        LowPolyWaterDisplacementMapping mapping = Mapping(cam, true, null, "Pool");
         Texture2D map = new Texture2D(128, 128);
         map.SetPixel(64, 64, new Color(0.5f, 0f, 0f, 1f));
         Graphics.Blit(map, cam.targetTexture);
@@ -149,6 +153,9 @@ public class WaterTests : NodeTest
         Graphics.Blit(map, cam.targetTexture);
         Tick();
         Assert.Equal(-1f, mesh.vertices[0].y);
+
+        mapping.enabled = false;
+        Assert.Equal(0f, mesh.vertices[0].y);
     }
 
     [Fact]

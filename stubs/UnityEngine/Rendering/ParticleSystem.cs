@@ -80,15 +80,22 @@ namespace UnityEngine
         {
             public MinMaxCurve(float constant) : this() { mode = ParticleSystemCurveMode.Constant; constantMax = constant; }
 
+            public MinMaxCurve(float min, float max) : this() { mode = ParticleSystemCurveMode.TwoConstants; constantMin = min; constantMax = max; }
+
             public MinMaxCurve(float multiplier, AnimationCurve curve) : this() { mode = ParticleSystemCurveMode.Curve; curveMultiplier = multiplier; curveMax = curve; }
 
             public ParticleSystemCurveMode mode { get; set; }
+            public float constantMin { get; set; }
             public float constantMax { get; set; }
             public float curveMultiplier { get; set; }
             public AnimationCurve curveMax { get; set; }
 
-            /// <summary>The value at the time (0..1 of the system's duration).</summary>
-            public float Evaluate(float time) { return mode == ParticleSystemCurveMode.Constant ? constantMax : curveMax.Evaluate(time) * curveMultiplier; }
+            /// <summary>The value at the time (0..1 of the system's duration); the lerp factor goes from the lower to the upper constant.</summary>
+            public float Evaluate(float time, float lerpFactor)
+            {
+                if (mode == ParticleSystemCurveMode.TwoConstants) return Mathf.Lerp(constantMin, constantMax, lerpFactor);
+                return mode == ParticleSystemCurveMode.Constant ? constantMax : curveMax.Evaluate(time) * curveMultiplier;
+            }
 
             public static implicit operator MinMaxCurve(float constant) { return new MinMaxCurve(constant); }
         }
