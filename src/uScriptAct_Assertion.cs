@@ -40,7 +40,7 @@ public class uScriptAct_Assertion : uScriptLogic
                     targetString += Prefix.ToString();
                 }
 
-                targetString += currentTarget.ToString();
+                targetString += currentTarget;
 
                 if (Postfix != null)
                 {

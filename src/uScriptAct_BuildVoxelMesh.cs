@@ -45,7 +45,7 @@ public class uScriptAct_BuildVoxelMesh : uScriptLogic
 	{
 		// Adding produces no mesh yet. Final Mesh stays null until Flush To Mesh is triggered.
 		finalMesh = null;
-		// Clearing the flushed flag marks the buffer as holding data, so OnDisable will reset it.
+		// Setting addedVoxel marks the buffer as holding this node's data, so OnDisable will reset it.
 		flushed = false;
 		addedVoxel = true;
 		// The builder is shared through VoxelMesh.Builder, so voxels from any other caller end up
@@ -102,19 +102,18 @@ public class uScriptAct_BuildVoxelMesh : uScriptLogic
 
 	bool addedVoxel;
 	/// <summary>
-	/// Starts true so that disabling before any add does not reset the shared builder.
+	/// Starts true as nothing has been added yet.
 	/// </summary>
 	bool flushed = true;
 
 	public void OnDisable()
 	{
-		// The shared buffer is reset only when unflushed data may be in it.
-		if (!flushed)
+		// The shared buffer is reset only when this node added data that was not flushed since.
+		if (addedVoxel)
 		{
 			VoxelMesh.Builder.ResetVoxelMeshBuilder();
 		}
-		// After this, flushed is false. A further disable or Reset will therefore reset the
-		// builder again.
+		// After this, neither output fires, and a further disable or Reset leaves the builder alone.
 		flushed = false;
 		addedVoxel = false;
 	}

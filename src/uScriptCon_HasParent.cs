@@ -17,7 +17,8 @@ public class uScriptCon_HasParent : uScriptLogic
                 GameObject targetObject
   )
   {
-    // A null target returns early and leaves the previous result in place, not false.
+    // The result is reset first, so a null target reports false.
+    hasParent = false;
     if (targetObject == null)
     {
       return;
