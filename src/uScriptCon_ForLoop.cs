@@ -33,24 +33,24 @@ public class uScriptCon_ForLoop : uScriptLogic
   GameObject eventListener
   )
   {
-    uScript_ForLoop tsFLE = null;
+    uScript_ForLoop forLoopEvent = null;
     if (eventListener != null)
     {
       // The cached component is reused only for the same object, and a different object is looked
       // up again.
-      tsFLE = eventListener == cachedObj ? cachedComp : eventListener.GetComponent<uScript_ForLoop>();
+      forLoopEvent = eventListener == cachedObj ? cachedComp : eventListener.GetComponent<uScript_ForLoop>();
       // The cache is updated only when a component is found, so an object without one never
       // replaces a good cached pair.
-      if (tsFLE != null)
+      if (forLoopEvent != null)
       {
         cachedObj = eventListener;
-        cachedComp = tsFLE;
+        cachedComp = forLoopEvent;
       }
     }
 
     // When a listener component is found, only its handlers fire, and this block's Iterate and
     // Finally are skipped.
-    if (tsFLE != null)
+    if (forLoopEvent != null)
     {
       // NOTE:
       // If we have an Event Listener the we will skip these sockets and use ONLY the For Loop Event's sockets even if those
@@ -58,7 +58,7 @@ public class uScriptCon_ForLoop : uScriptLogic
       //
       // If the For Loop Event sockets are attached then you will get TWO streams, one from the For Condition that takes the
       // Event Listener input then on from the For Loop Event's node. This is probably not what you want under this situation.
-      if (tsFLE.HasIterationHandler == true)
+      if (forLoopEvent.HasIterationHandler == true)
       {
         if (!reverseIteration)
         {
@@ -67,7 +67,7 @@ public class uScriptCon_ForLoop : uScriptLogic
           // and end 5 iterate 2, 3, 4.
           for (iteration = Mathf.Max(0, startingValue); iteration < finalIteration; ++iteration)
           {
-            tsFLE.HandleIteration(iteration);
+            forLoopEvent.HandleIteration(iteration);
           }
         }
         else
@@ -77,16 +77,16 @@ public class uScriptCon_ForLoop : uScriptLogic
           // 2.
           for (iteration = endingValue - 1; iteration >= finalIteration; --iteration)
           {
-            tsFLE.HandleIteration(iteration);
+            forLoopEvent.HandleIteration(iteration);
           }
         }
       }
 
-      if (tsFLE.HasFinallyHandler == true)
+      if (forLoopEvent.HasFinallyHandler == true)
       {
         // Receives the index as it was after the loop. For example, forward 2 to 5 gives 5, and
         // reverse gives 1.
-        tsFLE.HandleFinally(iteration);
+        forLoopEvent.HandleFinally(iteration);
       }
     }
     else

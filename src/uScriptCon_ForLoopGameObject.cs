@@ -34,22 +34,22 @@ public class uScriptCon_ForLoopGameObject : uScriptLogic
       return;
     }
 
-    uScript_ForLoopGameObject tsFLE = null;
+    uScript_ForLoopGameObject forLoopEvent = null;
     if (eventListener != null)
     {
       // The cached component is reused only for the same object, and it is replaced only when a
       // lookup succeeds.
-      tsFLE = eventListener == cachedObj ? cachedComp : eventListener.GetComponent<uScript_ForLoopGameObject>();
-      if (tsFLE != null)
+      forLoopEvent = eventListener == cachedObj ? cachedComp : eventListener.GetComponent<uScript_ForLoopGameObject>();
+      if (forLoopEvent != null)
       {
         cachedObj = eventListener;
-        cachedComp = tsFLE;
+        cachedComp = forLoopEvent;
       }
     }
 
-    if (tsFLE != null)
+    if (forLoopEvent != null)
     {
-      if (tsFLE.HasIterationHandler == true)
+      if (forLoopEvent.HasIterationHandler == true)
       {
         if (!reverseIteration)
         {
@@ -63,7 +63,7 @@ public class uScriptCon_ForLoopGameObject : uScriptLogic
               continue;
             }
 
-            tsFLE.HandleIteration(iteration, objectList[iteration]);
+            forLoopEvent.HandleIteration(iteration, objectList[iteration]);
           }
         }
         else
@@ -77,21 +77,21 @@ public class uScriptCon_ForLoopGameObject : uScriptLogic
               continue;
             }
 
-            tsFLE.HandleIteration(iteration, objectList[iteration]);
+            forLoopEvent.HandleIteration(iteration, objectList[iteration]);
           }
         }
       }
 
-      if (tsFLE.HasFinallyHandler == true)
+      if (forLoopEvent.HasFinallyHandler == true)
       {
         if (!reverseIteration)
         {
           // Passes the last element in walk order, even if it is null. An empty list passes null.
-          tsFLE.HandleFinally(iteration, objectList.Length > 0 ? objectList[objectList.Length - 1] : null);
+          forLoopEvent.HandleFinally(iteration, objectList.Length > 0 ? objectList[objectList.Length - 1] : null);
         }
         else
         {
-          tsFLE.HandleFinally(iteration, (objectList.Length > 0) ? objectList[0] : null);
+          forLoopEvent.HandleFinally(iteration, (objectList.Length > 0) ? objectList[0] : null);
         }
       }
     }
