@@ -21,9 +21,8 @@ public class uScriptAct_CollectObjectiveRewards : uScriptLogic
     {
         get
         {
-            bool result = true;
             // Equal to collectSucceeded, so Success and Failure are always opposites.
-            return collectSucceeded == result;
+            return collectSucceeded;
         }
     }
     public bool Failure

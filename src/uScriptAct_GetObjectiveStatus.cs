@@ -25,9 +25,9 @@ public class uScriptAct_GetObjectiveStatus : uScriptLogic
    /// </summary>
    public bool Inactive { get { return !isActive; } }
 
-   public bool Active { get { bool value = true; return isActive == value; } }
+   public bool Active { get { return isActive; } }
 
-   public bool Complete { get { bool value = true; return isComplete == value; } }
+   public bool Complete { get { return isComplete; } }
 
    public void In([FriendlyNameAttribute("Target", "The Target Game Object that must contain an Objective component.")] GameObject targetObject, [FriendlyNameAttribute("Percent Complete", "The Objective's percent progress towards completion.")] out float progress, [FriendlyNameAttribute("State", "The Objective's current state (as an integer).Inactive = 0, Active = 1, RequirementsMet = 2, RewardsCollected = 3")] out int state)
    {

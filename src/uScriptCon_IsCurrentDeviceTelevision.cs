@@ -10,7 +10,7 @@ public class uScriptCon_IsCurrentDeviceTelevision : uScriptLogic
   /// <summary>
   /// The device is queried on every read of an output, not in In.
   /// </summary>
-  public bool True { get { bool result = true; return WELTAREXNativeUtilities.IsTelevisionDevice() == result; } }
+  public bool True { get { return WELTAREXNativeUtilities.IsTelevisionDevice(); } }
   public bool False { get { return !WELTAREXNativeUtilities.IsTelevisionDevice(); } }
 
   public void In()

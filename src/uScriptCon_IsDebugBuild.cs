@@ -10,7 +10,7 @@ public class uScriptCon_IsDebugBuild : uScriptLogic
   /// <summary>
   /// This is read live on each access. In the Editor it is true.
   /// </summary>
-  public bool True { get { bool result = true; return Debug.isDebugBuild == result; } }
+  public bool True { get { return Debug.isDebugBuild; } }
   public bool False { get { return Debug.isDebugBuild == false; } }
 
   public void In()

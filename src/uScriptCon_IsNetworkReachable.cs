@@ -20,8 +20,6 @@ public class uScriptCon_IsNetworkReachable : uScriptLogic
                 out bool localAreaNetReachable
   )
   {
-    bool result = true;
-
     // NotReachable leaves both outputs false.
     carrierNetReachable = localAreaNetReachable = false;
 
@@ -37,6 +35,6 @@ public class uScriptCon_IsNetworkReachable : uScriptLogic
 
     // Reachable means carrier or local network access. It reflects the route type, not whether a
     // given host answers.
-    isNetworkReachable = (carrierNetReachable || localAreaNetReachable) == result;
+    isNetworkReachable = (carrierNetReachable || localAreaNetReachable);
   }
 }

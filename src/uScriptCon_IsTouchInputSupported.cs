@@ -10,7 +10,7 @@ public class uScriptCon_IsTouchInputSupported : uScriptLogic
   /// <summary>
   /// The device is queried on every read of an output, not in In.
   /// </summary>
-  public bool True { get { bool result = true; return WELTAREXNativeUtilities.IsTouchInputSupported() == result; } }
+  public bool True { get { return WELTAREXNativeUtilities.IsTouchInputSupported(); } }
   public bool False { get { return !WELTAREXNativeUtilities.IsTouchInputSupported(); } }
 
   public void In()
