@@ -39,10 +39,10 @@ public class uScriptAct_GetObjectivePresentationData : uScriptLogic
          return;
       }
 
-      Objective.PresentationData presenation = objective.presentationData;
+      Objective.PresentationData presentation = objective.presentationData;
       // Empty or null keys skip Localization and give the empty string. Other keys go through
       // Localization.instance.
-      nameText = (string.IsNullOrEmpty(presenation.nameText) ? string.Empty : Localization.instance.Get(presenation.nameText));
+      nameText = (string.IsNullOrEmpty(presentation.nameText) ? string.Empty : Localization.instance.Get(presentation.nameText));
 
       // When the format flag is set, the Objective's formatter supplies the text and the raw key
       // is not passed to Localization here.
@@ -52,7 +52,7 @@ public class uScriptAct_GetObjectivePresentationData : uScriptLogic
       }
       else
       {
-         descriptionText = (string.IsNullOrEmpty(presenation.descriptionText) ? string.Empty : Localization.instance.Get(presenation.descriptionText));
+         descriptionText = (string.IsNullOrEmpty(presentation.descriptionText) ? string.Empty : Localization.instance.Get(presentation.descriptionText));
       }
 
       if (formatCompletion)
@@ -61,7 +61,7 @@ public class uScriptAct_GetObjectivePresentationData : uScriptLogic
       }
       else
       {
-         completionText = (string.IsNullOrEmpty(presenation.completionText) ? string.Empty : Localization.instance.Get(presenation.completionText));
+         completionText = (string.IsNullOrEmpty(presentation.completionText) ? string.Empty : Localization.instance.Get(presentation.completionText));
       }
 
       if (formatRewardDescription)
@@ -70,11 +70,11 @@ public class uScriptAct_GetObjectivePresentationData : uScriptLogic
       }
       else
       {
-         rewardDescriptionText = (string.IsNullOrEmpty(presenation.rewardDescriptionText) ? string.Empty : Localization.instance.Get(presenation.rewardDescriptionText));
+         rewardDescriptionText = (string.IsNullOrEmpty(presentation.rewardDescriptionText) ? string.Empty : Localization.instance.Get(presentation.rewardDescriptionText));
       }
 
       // The icon sprite name is passed through as stored, without localizing it or checking it for
       // null.
-      iconNameText = presenation.iconSpriteName;
+      iconNameText = presentation.iconSpriteName;
    }
 }

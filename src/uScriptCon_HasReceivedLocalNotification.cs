@@ -10,9 +10,9 @@ public class uScriptCon_HasReceivedLocalNotification : uScriptLogic
   /// <summary>
   /// Nothing in this block ever sets this field, so the False output always fires.
   /// </summary>
-  private bool recevied = false;
-  public bool True { get { return recevied; } }
-  public bool False { get { return !recevied; } }
+  private bool received = false;
+  public bool True { get { return received; } }
+  public bool False { get { return !received; } }
 
   public void In()
   {
