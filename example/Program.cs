@@ -1,4 +1,4 @@
-// The start: does the uScript host's part for nodes named on the command line.
+// Does the uScript host's part for nodes named on the command line.
 // Usage: Example NodeClass[.Input] value... [+ NodeClass[.Input] value...]...
 // Values: numbers, true/false, strings, enum names, vectors and colours as x,y,z[,w], arrays as a|b|c,
 // "null"; a GameObject, Object or component socket takes a name, found or created; a LayerMask a number.
