@@ -5,7 +5,7 @@ using System.IO;
 public class MemoryStreamReader : MonoBehaviour
 {
 	private object cachedData;
-	private MemoryStream cachedStrean;
+	private MemoryStream cachedStream;
 	private byte[] buffer = new byte[sizeof(int)];
 	private bool wasReset;
 
@@ -17,7 +17,7 @@ public class MemoryStreamReader : MonoBehaviour
 		{
 			// A fresh OpenStream or ResetRead reports CanRead as false until the first read clears
 			// wasReset.
-			return (cachedStrean != null ? (cachedStrean.Position < cachedStrean.Length && wasReset == false) : false);
+			return (cachedStream != null ? (cachedStream.Position < cachedStream.Length && wasReset == false) : false);
 		}
 	}
 
@@ -26,7 +26,7 @@ public class MemoryStreamReader : MonoBehaviour
 		get
 		{
 			// With no stream, the end is reported only when no reset is pending.
-			return (cachedStrean != null ? (cachedStrean.Position >= cachedStrean.Length && wasReset == false) : (wasReset == false));
+			return (cachedStream != null ? (cachedStream.Position >= cachedStream.Length && wasReset == false) : (wasReset == false));
 		}
 	}
 
@@ -36,15 +36,15 @@ public class MemoryStreamReader : MonoBehaviour
 		// reuses the open stream.
 		if (streamData != cachedData)
 		{
-			if (cachedStrean != null)
+			if (cachedStream != null)
 			{
-				cachedStrean.Close();
+				cachedStream.Close();
 			}
 
 			byte[] dataIn = streamData as byte[];
 			// Anything other than a byte array gives an empty stream, so every read then returns
 			// defaults.
-			cachedStrean = dataIn != null ? new MemoryStream(dataIn) : new MemoryStream();
+			cachedStream = dataIn != null ? new MemoryStream(dataIn) : new MemoryStream();
 			cachedData = streamData;
 		}
 	}
@@ -58,18 +58,18 @@ public class MemoryStreamReader : MonoBehaviour
 	public void ResetRead()
 	{
 		wasReset = true;
-		if (cachedStrean != null)
+		if (cachedStream != null)
 		{
-			cachedStrean.Position = 0;
+			cachedStream.Position = 0;
 		}
 	}
 
 	public void CloseStream()
 	{
-		if (cachedStrean != null)
+		if (cachedStream != null)
 		{
-			cachedStrean.Close();
-			cachedStrean = null;
+			cachedStream.Close();
+			cachedStream = null;
 		}
 		// Forgets the data too, so opening the same array again after a close builds a new stream.
 		cachedData = null;
@@ -79,13 +79,13 @@ public class MemoryStreamReader : MonoBehaviour
 	public void ReadByte(out int data)
 	{
 		wasReset = false;
-		if (cachedStrean == null || cachedStrean.Position >= cachedStrean.Length)
+		if (cachedStream == null || cachedStream.Position >= cachedStream.Length)
 		{
 			data = 0;
 		}
 		else
 		{
-			data = cachedStrean.ReadByte();
+			data = cachedStream.ReadByte();
 		}
 	}
 
@@ -94,7 +94,7 @@ public class MemoryStreamReader : MonoBehaviour
 		wasReset = false;
 		// Values use BitConverter in machine byte order and must match the writer; a short read
 		// gives 0.
-		if (cachedStrean == null || cachedStrean.Read(buffer, 0, sizeof(int)) != sizeof(int))
+		if (cachedStream == null || cachedStream.Read(buffer, 0, sizeof(int)) != sizeof(int))
 		{
 			data = 0;
 		}
@@ -107,7 +107,7 @@ public class MemoryStreamReader : MonoBehaviour
 	public void ReadFloat(out float data)
 	{
 		wasReset = false;
-		if (cachedStrean == null || cachedStrean.Read(buffer, 0, sizeof(int)) != sizeof(int))
+		if (cachedStream == null || cachedStream.Read(buffer, 0, sizeof(int)) != sizeof(int))
 		{
 			data = 0.0f;
 		}
@@ -123,7 +123,7 @@ public class MemoryStreamReader : MonoBehaviour
 		data = Vector3.zero;
 		for (int i = 0; i < 3; ++i)
 		{
-			if (cachedStrean == null || cachedStrean.Read(buffer, 0, sizeof(int)) != sizeof(int))
+			if (cachedStream == null || cachedStream.Read(buffer, 0, sizeof(int)) != sizeof(int))
 			{
 				break;
 			}
@@ -137,7 +137,7 @@ public class MemoryStreamReader : MonoBehaviour
 		data = Vector4.zero;
 		for (int i = 0; i < 4; ++i)
 		{
-			if (cachedStrean == null || cachedStrean.Read(buffer, 0, sizeof(int)) != sizeof(int))
+			if (cachedStream == null || cachedStream.Read(buffer, 0, sizeof(int)) != sizeof(int))
 			{
 				break;
 			}
@@ -152,7 +152,7 @@ public class MemoryStreamReader : MonoBehaviour
 		data = Quaternion.identity;
 		for (int i = 0; i < 4; ++i)
 		{
-			if (cachedStrean == null || cachedStrean.Read(buffer, 0, sizeof(int)) != sizeof(int))
+			if (cachedStream == null || cachedStream.Read(buffer, 0, sizeof(int)) != sizeof(int))
 			{
 				break;
 			}
@@ -167,7 +167,7 @@ public class MemoryStreamReader : MonoBehaviour
 		data = Color.black;
 		for (int i = 0; i < 4; ++i)
 		{
-			if (cachedStrean == null || cachedStrean.Read(buffer, 0, sizeof(int)) != sizeof(int))
+			if (cachedStream == null || cachedStream.Read(buffer, 0, sizeof(int)) != sizeof(int))
 			{
 				break;
 			}

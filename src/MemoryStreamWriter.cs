@@ -5,7 +5,7 @@ using System.IO;
 public class MemoryStreamWriter : MonoBehaviour
 {
 	static private readonly int DefaultStreamSize = 2048;
-	private MemoryStream cachedStrean;
+	private MemoryStream cachedStream;
 	private byte[] buffer = new byte[sizeof(int)];
 	private byte[] emptyStream = new byte[0];
 	private bool flushed;
@@ -23,25 +23,25 @@ public class MemoryStreamWriter : MonoBehaviour
 	/// </summary>
 	public void FlushToData(out object streamData)
 	{
-		if (cachedStrean == null)
+		if (cachedStream == null)
 		{
 			streamData = emptyStream;
 		}
 		else
 		{
-			streamData = cachedStrean.ToArray();
-			cachedStrean.Close();
-			cachedStrean = null;
+			streamData = cachedStream.ToArray();
+			cachedStream.Close();
+			cachedStream = null;
 		}
 		flushed = true;
 	}
 
 	public void CloseStream()
 	{
-		if (cachedStrean != null)
+		if (cachedStream != null)
 		{
-			cachedStrean.Close();
-			cachedStrean = null;
+			cachedStream.Close();
+			cachedStream = null;
 		}
 		flushed = false;
 	}
@@ -49,42 +49,42 @@ public class MemoryStreamWriter : MonoBehaviour
 	public void WriteByte(byte data)
 	{
 		flushed = false;
-		if (cachedStrean == null)
+		if (cachedStream == null)
 		{
-			cachedStrean = new MemoryStream(DefaultStreamSize);
+			cachedStream = new MemoryStream(DefaultStreamSize);
 		}
-		cachedStrean.WriteByte(data);
+		cachedStream.WriteByte(data);
 	}
 
 	public void WriteInt(int data)
 	{
 		flushed = false;
-		if (cachedStrean == null)
+		if (cachedStream == null)
 		{
-			cachedStrean = new MemoryStream(DefaultStreamSize);
+			cachedStream = new MemoryStream(DefaultStreamSize);
 		}
 		// BlockCopy copies raw memory in machine byte order, matching BitConverter in the reader.
 		System.Buffer.BlockCopy(new int[] { data }, 0, buffer, 0, sizeof(int));
-		cachedStrean.Write(buffer, 0, sizeof(int));
+		cachedStream.Write(buffer, 0, sizeof(int));
 	}
 
 	public void WriteFloat(float data)
 	{
 		flushed = false;
-		if (cachedStrean == null)
+		if (cachedStream == null)
 		{
-			cachedStrean = new MemoryStream(DefaultStreamSize);
+			cachedStream = new MemoryStream(DefaultStreamSize);
 		}
 		System.Buffer.BlockCopy(new float[] { data }, 0, buffer, 0, sizeof(int));
-		cachedStrean.Write(buffer, 0, sizeof(int));
+		cachedStream.Write(buffer, 0, sizeof(int));
 	}
 
 	public void WriteVector3(Vector3 data)
 	{
 		flushed = false;
-		if (cachedStrean == null)
+		if (cachedStream == null)
 		{
-			cachedStrean = new MemoryStream(DefaultStreamSize);
+			cachedStream = new MemoryStream(DefaultStreamSize);
 		}
 
 		// Each component is written as four bytes, so a Vector3 takes 12 bytes and a Vector4,
@@ -94,16 +94,16 @@ public class MemoryStreamWriter : MonoBehaviour
 		{
 			bytes[0] = data[i];
 			System.Buffer.BlockCopy(bytes, 0, buffer, 0, sizeof(int));
-			cachedStrean.Write(buffer, 0, sizeof(int));
+			cachedStream.Write(buffer, 0, sizeof(int));
 		}
 	}
 
 	public void WriteVector4(Vector4 data)
 	{
 		flushed = false;
-		if (cachedStrean == null)
+		if (cachedStream == null)
 		{
-			cachedStrean = new MemoryStream(DefaultStreamSize);
+			cachedStream = new MemoryStream(DefaultStreamSize);
 		}
 
 		float[] bytes = new float[1];
@@ -111,16 +111,16 @@ public class MemoryStreamWriter : MonoBehaviour
 		{
 			bytes[0] = data[i];
 			System.Buffer.BlockCopy(bytes, 0, buffer, 0, sizeof(int));
-			cachedStrean.Write(buffer, 0, sizeof(int));
+			cachedStream.Write(buffer, 0, sizeof(int));
 		}
 	}
 
 	public void WriteQuaternion(Quaternion data)
 	{
 		flushed = false;
-		if (cachedStrean == null)
+		if (cachedStream == null)
 		{
-			cachedStrean = new MemoryStream(DefaultStreamSize);
+			cachedStream = new MemoryStream(DefaultStreamSize);
 		}
 
 		float[] bytes = new float[1];
@@ -128,16 +128,16 @@ public class MemoryStreamWriter : MonoBehaviour
 		{
 			bytes[0] = data[i];
 			System.Buffer.BlockCopy(bytes, 0, buffer, 0, sizeof(int));
-			cachedStrean.Write(buffer, 0, sizeof(int));
+			cachedStream.Write(buffer, 0, sizeof(int));
 		}
 	}
 
 	public void WriteColor(Color data)
 	{
 		flushed = false;
-		if (cachedStrean == null)
+		if (cachedStream == null)
 		{
-			cachedStrean = new MemoryStream(DefaultStreamSize);
+			cachedStream = new MemoryStream(DefaultStreamSize);
 		}
 
 		float[] bytes = new float[1];
@@ -145,7 +145,7 @@ public class MemoryStreamWriter : MonoBehaviour
 		{
 			bytes[0] = data[i];
 			System.Buffer.BlockCopy(bytes, 0, buffer, 0, sizeof(int));
-			cachedStrean.Write(buffer, 0, sizeof(int));
+			cachedStream.Write(buffer, 0, sizeof(int));
 		}
 	}
 
