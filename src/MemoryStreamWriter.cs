@@ -89,11 +89,11 @@ public class MemoryStreamWriter : MonoBehaviour
 
 		// Each component is written as four bytes, so a Vector3 takes 12 bytes and a Vector4,
 		// Quaternion or Color takes 16.
-		float[] bytes = new float[1];
+		float[] component = new float[1];
 		for (int i = 0; i < 3; ++i)
 		{
-			bytes[0] = data[i];
-			System.Buffer.BlockCopy(bytes, 0, buffer, 0, sizeof(int));
+			component[0] = data[i];
+			System.Buffer.BlockCopy(component, 0, buffer, 0, sizeof(int));
 			cachedStream.Write(buffer, 0, sizeof(int));
 		}
 	}
@@ -106,11 +106,11 @@ public class MemoryStreamWriter : MonoBehaviour
 			cachedStream = new MemoryStream(DefaultStreamSize);
 		}
 
-		float[] bytes = new float[1];
+		float[] component = new float[1];
 		for (int i = 0; i < 4; ++i)
 		{
-			bytes[0] = data[i];
-			System.Buffer.BlockCopy(bytes, 0, buffer, 0, sizeof(int));
+			component[0] = data[i];
+			System.Buffer.BlockCopy(component, 0, buffer, 0, sizeof(int));
 			cachedStream.Write(buffer, 0, sizeof(int));
 		}
 	}
@@ -123,11 +123,11 @@ public class MemoryStreamWriter : MonoBehaviour
 			cachedStream = new MemoryStream(DefaultStreamSize);
 		}
 
-		float[] bytes = new float[1];
+		float[] component = new float[1];
 		for (int i = 0; i < 4; ++i)
 		{
-			bytes[0] = data[i];
-			System.Buffer.BlockCopy(bytes, 0, buffer, 0, sizeof(int));
+			component[0] = data[i];
+			System.Buffer.BlockCopy(component, 0, buffer, 0, sizeof(int));
 			cachedStream.Write(buffer, 0, sizeof(int));
 		}
 	}
@@ -140,11 +140,11 @@ public class MemoryStreamWriter : MonoBehaviour
 			cachedStream = new MemoryStream(DefaultStreamSize);
 		}
 
-		float[] bytes = new float[1];
+		float[] component = new float[1];
 		for (int i = 0; i < 4; ++i)
 		{
-			bytes[0] = data[i];
-			System.Buffer.BlockCopy(bytes, 0, buffer, 0, sizeof(int));
+			component[0] = data[i];
+			System.Buffer.BlockCopy(component, 0, buffer, 0, sizeof(int));
 			cachedStream.Write(buffer, 0, sizeof(int));
 		}
 	}
