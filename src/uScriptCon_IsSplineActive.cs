@@ -27,11 +27,11 @@ public class uScriptCon_IsSplineActive : uScriptLogic
     {
       // The cache is reused only for the same object, and it is replaced only when a Spline is
       // found.
-      Spline tsFLOS = (splineObject == cachedObj) ? cachedComp : splineObject.GetComponent<Spline>();
-      if (tsFLOS != null)
+      Spline spline = (splineObject == cachedObj) ? cachedComp : splineObject.GetComponent<Spline>();
+      if (spline != null)
       {
         cachedObj = splineObject;
-        cachedComp = tsFLOS;
+        cachedComp = spline;
 
         // The spline counts as active only when it is enabled and its UpdateFrame is 0 or more.
         isSplineActive = (cachedComp.enabled && (cachedComp.UpdateFrame > -1));
