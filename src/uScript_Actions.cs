@@ -450,15 +450,15 @@ public class uScriptAct_GetSphereColliderDimensions : uScriptLogic
             return;
         }
 
-        // The component fetched is a SphereCollider, and the variable name is kept as it stands.
-        SphereCollider capsuleCollider = colliderObject.GetComponent<SphereCollider>();
-        if (capsuleCollider == null)
+        // The component fetched is a SphereCollider.
+        SphereCollider sphereCollider = colliderObject.GetComponent<SphereCollider>();
+        if (sphereCollider == null)
         {
             return;
         }
 
-        center = capsuleCollider.center;
-        radius = capsuleCollider.radius;
+        center = sphereCollider.center;
+        radius = sphereCollider.radius;
 
         if (scaleValues)
         {
