@@ -570,9 +570,9 @@ public class uScriptAct_GetSplineNodes : uScriptLogic
             Spline spline = splineObject.GetComponent<Spline>();
             if (spline != null)
             {
-                int nodeCount2 = spline.splineNodesArray.Count;
+                int splineNodeCount = spline.splineNodesArray.Count;
 
-                for (int index = 0; index < nodeCount2; ++index)
+                for (int index = 0; index < splineNodeCount; ++index)
                 {
                     // add the game object, not the spline node
                     nodeObjects.Add(spline.splineNodesArray[index].gameObject);
