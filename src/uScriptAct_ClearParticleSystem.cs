@@ -22,11 +22,11 @@ public class uScriptAct_ClearParticleSystem : uScriptLogic
          return;
 
       // The component must be on the Target itself; a Game Object without one is skipped.
-      ParticleSystem effectObj = effectObject.GetComponent<ParticleSystem>();
-      if( effectObj != null )
+      ParticleSystem particleSystem = effectObject.GetComponent<ParticleSystem>();
+      if( particleSystem != null )
       {
           // With Include Children true, child Particle Systems are also emptied.
-          effectObj.Clear( includeChildren );
+          particleSystem.Clear( includeChildren );
       }
    }
 }
