@@ -38,7 +38,7 @@ public class ParticleManager : SingletonMonoBehavior<ParticleManager>
 			List<Slot> pool = new List<Slot>();
 			for (int i = 0; i < setup.count; i++)
 			{
-				GameObject go = (GameObject)Instantiate(setup.prefab.gameObject);
+				GameObject go = Instantiate(setup.prefab.gameObject);
 				go.SetActive(false);
 				go.transform.SetParent(transform, false);
 				pool.Add(new Slot { instance = go.GetComponent<ParticleSystem>() });
