@@ -24,7 +24,7 @@ public class uScriptAct_AddExplosionForce : uScriptLogic
 		[SocketState(false , false)]
 		[FriendlyName("Upward Modifier", "The vertical offset to be applied to the radial Force from the center of the Explosion Force (Position).") ]float UpwardsModifier,
 		[SocketState(false , false)]
-		[DefaultValue((UnityEngine.ForceMode)0 )]
+		[DefaultValue(UnityEngine.ForceMode.Force )]
 		[FriendlyName("ForceMode Type", "Specifies the ForceMode to use.\t.") ]UnityEngine.ForceMode ForceModeType)
 	{		
 		if (null == Target)
