@@ -44,8 +44,6 @@ public class MeshExporterHeightColor : MeshExportBehavior
 
 	public override Mesh OnPrepareForExport()
 	{
-		bool applyFlatMeshProcess = true;
-
 		MeshFilter meshFilter = GetComponent<MeshFilter>();
 		// Prefers the shared mesh; the mesh property is used only when it is null.
 		Mesh sourceMesh = meshFilter != null ? (meshFilter.sharedMesh != null ? meshFilter.sharedMesh : meshFilter.mesh) : null;
@@ -62,7 +60,7 @@ public class MeshExporterHeightColor : MeshExportBehavior
 
 		// Equal min and max heights turn off flat shading, but the colour loop below still divides
 		// by their difference of zero.
-		bool doFlatShading = heightVertexColorMaxY != heightVertexColorMinY && (flatShadingWithVertexColor == applyFlatMeshProcess);
+		bool doFlatShading = heightVertexColorMaxY != heightVertexColorMinY && flatShadingWithVertexColor;
 		if (sourceMesh != null)
 		{
 			generatedMesh.vertices = sourceMesh.vertices;
