@@ -450,15 +450,15 @@ public class uScriptAct_GetSphereColliderDimensions : uScriptLogic
             return;
         }
 
-        // The component fetched is a SphereCollider, and the variable name is kept as it stands.
-        SphereCollider capsuleCollider = colliderObject.GetComponent<SphereCollider>();
-        if (capsuleCollider == null)
+        // The component fetched is a SphereCollider.
+        SphereCollider sphereCollider = colliderObject.GetComponent<SphereCollider>();
+        if (sphereCollider == null)
         {
             return;
         }
 
-        center = capsuleCollider.center;
-        radius = capsuleCollider.radius;
+        center = sphereCollider.center;
+        radius = sphereCollider.radius;
 
         if (scaleValues)
         {
@@ -570,9 +570,9 @@ public class uScriptAct_GetSplineNodes : uScriptLogic
             Spline spline = splineObject.GetComponent<Spline>();
             if (spline != null)
             {
-                int nodeCount2 = spline.splineNodesArray.Count;
+                int splineNodeCount = spline.splineNodesArray.Count;
 
-                for (int index = 0; index < nodeCount2; ++index)
+                for (int index = 0; index < splineNodeCount; ++index)
                 {
                     // add the game object, not the spline node
                     nodeObjects.Add(spline.splineNodesArray[index].gameObject);
