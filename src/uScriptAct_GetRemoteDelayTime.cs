@@ -37,13 +37,13 @@ public class uScriptAct_GetRemoteDelayTime : uScriptLogic
 		// MaximumPing is the result whenever no delay can be calculated.
 		timeDelay = NetworkClientManager.MaximumPing;
 		byte error = 0;	// zero means success
-		bool calcFalied = false;
+		bool calcFailed = false;
 		
 		if (playerObject == null)
 		{
 			// No player object means the client path is used, so clients may leave the player
 			// unset.
-			calcFalied = true;
+			calcFailed = true;
 		}
 		else
 		{
@@ -57,7 +57,7 @@ public class uScriptAct_GetRemoteDelayTime : uScriptLogic
 
 			if (!network.isServer)
 			{
-				calcFalied = true;	// not valid unless triggered on the server
+				calcFailed = true;	// not valid unless triggered on the server
 			}
 			else if (network.isLocalPlayer)
 			{
@@ -76,7 +76,7 @@ public class uScriptAct_GetRemoteDelayTime : uScriptLogic
 			}
 		}
 
-		if (calcFalied)
+		if (calcFailed)
 		{
 			NetworkClientManager manager = SingletonMonoBehavior<NetworkClientManager>.Instance;
 			if (manager == null)
