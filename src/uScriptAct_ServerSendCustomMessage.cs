@@ -36,7 +36,7 @@ public class uScriptAct_ServerSendCustomMessage : uScriptLogic
 		// Ids at or below MsgType.Highest would collide with built-in handlers, and ids above
 		// short.MaxValue cannot survive the cast to short on send; either case silently drops the
 		// message.
-		if (messageId <= (int)MsgType.Highest || messageId > short.MaxValue)
+		if (messageId <= MsgType.Highest || messageId > short.MaxValue)
 		{
 			return;
 		}

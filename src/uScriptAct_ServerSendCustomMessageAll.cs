@@ -31,7 +31,7 @@ public class uScriptAct_ServerSendCustomMessageAll : uScriptLogic
 	{
 		// Ids at or below MsgType.Highest would collide with built-in handlers, and ids above
 		// short.MaxValue cannot survive the cast to short; the whole broadcast is skipped.
-		if (messageId <= (int)MsgType.Highest || messageId > short.MaxValue)
+		if (messageId <= MsgType.Highest || messageId > short.MaxValue)
 		{
 			return;
 		}

@@ -34,7 +34,7 @@ public class uScriptAct_ServerSendCustomMessageList : uScriptLogic
 		}
 		// Ids at or below MsgType.Highest would collide with built-in handlers, and ids above
 		// short.MaxValue cannot survive the cast to short.
-		if (messageId <= (int)MsgType.Highest || messageId > short.MaxValue)
+		if (messageId <= MsgType.Highest || messageId > short.MaxValue)
 		{
 			return;
 		}
