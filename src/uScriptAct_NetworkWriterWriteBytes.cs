@@ -52,9 +52,9 @@ public class uScriptAct_NetworkWriterWriteBytes : uScriptLogic
                 {
                     // Ids above the short range are folded with a modulo, so 40000 becomes 7233;
                     // note the modulus is 32767, so 32767 itself is kept as is.
-                    if (messageId > 32767)
+                    if (messageId > short.MaxValue)
                     {
-                        messageId = messageId % 32767;
+                        messageId = messageId % short.MaxValue;
                     }
 
                     // StartMessage, the write and FinishMessage must stay in this order so the
