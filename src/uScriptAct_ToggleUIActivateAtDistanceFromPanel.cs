@@ -23,8 +23,7 @@ public class uScriptAct_ToggleUIActivateAtDistanceFromPanel : uScriptLogic
    public bool TurnedOn
    { get 
 	 {
-		bool trueValue = true;
-	 	return toggledOn == trueValue; 
+	 	return toggledOn; 
 	 }
    }
    
@@ -32,8 +31,7 @@ public class uScriptAct_ToggleUIActivateAtDistanceFromPanel : uScriptLogic
    public bool TurnedOff
    { get 
 	 {
-		bool trueValue = true;
-	 	return toggledOff == trueValue; 
+	 	return toggledOff; 
 	 }
    }
 
@@ -41,8 +39,7 @@ public class uScriptAct_ToggleUIActivateAtDistanceFromPanel : uScriptLogic
    public bool Toggled
    { get 
 	 {
-		bool trueValue = true;
-	 	return toggled == trueValue; 
+	 	return toggled; 
 	 }
    }
 
