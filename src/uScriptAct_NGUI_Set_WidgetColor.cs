@@ -16,11 +16,11 @@ public class uScriptAct_NGUI_Set_WidgetColor : uScriptLogic
 		if (targetObj == null)
 		{ return; }
 
-		UIWidget tw = targetObj.GetComponent<UIWidget>();
-		if (tw == null)
+		UIWidget widget = targetObj.GetComponent<UIWidget>();
+		if (widget == null)
 		{ return; }
 
 		// Only the widget on the target object itself is changed; child widgets keep their colour.
-		tw.color = targetColor;
+		widget.color = targetColor;
 	}
 }
