@@ -19,14 +19,14 @@ public class uScriptAct_NGUI_ToggleUITweenersDirection : uScriptLogic
 		if (targetTweeners == null || targetTweeners.Length == 0)
 		{ return; }
 
-		for (int index1 = 0; index1 < targetTweeners.Length; index1++)
+		for (int objIndex = 0; objIndex < targetTweeners.Length; objIndex++)
 		{
-			if (targetTweeners[index1] == null)
+			if (targetTweeners[objIndex] == null)
 			{ continue; }
 
 			// The child search passes true, so inactive children are searched too; without the
 			// flag, only components on the object itself are toggled.
-			UITweener[] tweeners = findTweenersInChildren ? targetTweeners[index1].GetComponentsInChildren<UITweener>(true) : targetTweeners[index1].GetComponents<UITweener>();
+			UITweener[] tweeners = findTweenersInChildren ? targetTweeners[objIndex].GetComponentsInChildren<UITweener>(true) : targetTweeners[objIndex].GetComponents<UITweener>();
 			if (tweeners.Length == 0)
 			{ continue; }
 
