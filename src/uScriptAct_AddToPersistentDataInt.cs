@@ -67,7 +67,7 @@ public class uScriptAct_AddToPersistentDataInt : uScriptLogic
 				// With DataType.All the addition is applied separately to each concrete type.
 				for (int i = (int)PersistentData.DataType.Persistent; i < (int)PersistentData.DataType.All; i++)
 				{
-					int dataType = (int)i;
+					int dataType = i;
 					if (dataElements[dataType] == null || dataElements[dataType].Removed)
 					{
 						dataElements[dataType] = SingletonMonoBehavior<PersistentData>.Instance.GetIntElementForCaching(keyName, collection, (PersistentData.DataType)i);

@@ -68,9 +68,9 @@ public class uScriptAct_SetPersistentDataTime : uScriptLogic
 
 			// The offsets are added one unit at a time. A result outside DateTime's range makes
 			// these calls throw ArgumentOutOfRangeException.
-			now = now.AddHours((double)hours);
-			now = now.AddMinutes((double)minutes);
-			now = now.AddSeconds((double)seconds);
+			now = now.AddHours(hours);
+			now = now.AddMinutes(minutes);
+			now = now.AddSeconds(seconds);
 
 			// ToBinary keeps the Kind along with the ticks, so DateTime.FromBinary restores a UTC
 			// value. Readers must decode the value that way, not as plain ticks.
