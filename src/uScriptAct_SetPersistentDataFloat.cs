@@ -47,44 +47,44 @@ public class uScriptAct_SetPersistentDataFloat : uScriptLogic
 			// that one.
 			if (type != PersistentData.DataType.All)
 			{
-				int collectionIndex = (int)type;
+				int typeIndex = (int)type;
 
-				if (dataElements[collectionIndex] == null  || dataElements[collectionIndex].Removed)
+				if (dataElements[typeIndex] == null  || dataElements[typeIndex].Removed)
 				{
-					dataElements[collectionIndex] = SingletonMonoBehavior<PersistentData>.Instance.GetFloatElementForCaching(keyName, collection, type);
+					dataElements[typeIndex] = SingletonMonoBehavior<PersistentData>.Instance.GetFloatElementForCaching(keyName, collection, type);
 				}
 
 				// With no existing element, SetFloat creates the entry; an element is written
 				// directly only while it is not Removed.
-				if (dataElements[collectionIndex] == null)
+				if (dataElements[typeIndex] == null)
 				{
 					SingletonMonoBehavior<PersistentData>.Instance.SetFloat(keyName, collection, type, valueData);
 				}
-				else if (!dataElements[collectionIndex].Removed)
+				else if (!dataElements[typeIndex].Removed)
 				{
-					dataElements[collectionIndex].SetValue(keyName, collection, type, valueData);
+					dataElements[typeIndex].SetValue(keyName, collection, type, valueData);
 				}
 			}
 			else 
 			{
 				for (PersistentData.DataType _type = PersistentData.DataType.Persistent; _type < PersistentData.DataType.Count; ++_type)
 				{
-					int collectionIndex = (int)_type;
+					int typeIndex = (int)_type;
 
 					// Each type keeps its own cache slot, so a Removed entry in one type is
 					// reloaded without touching the others.
-					if (dataElements[collectionIndex] == null  || dataElements[collectionIndex].Removed)
+					if (dataElements[typeIndex] == null  || dataElements[typeIndex].Removed)
 					{
-						dataElements[collectionIndex] = SingletonMonoBehavior<PersistentData>.Instance.GetFloatElementForCaching(keyName, collection, _type);
+						dataElements[typeIndex] = SingletonMonoBehavior<PersistentData>.Instance.GetFloatElementForCaching(keyName, collection, _type);
 					}
 
-					if (dataElements[collectionIndex] == null)
+					if (dataElements[typeIndex] == null)
 					{
 						SingletonMonoBehavior<PersistentData>.Instance.SetFloat(keyName, collection, _type, valueData);
 					}
-					else if (!dataElements[collectionIndex].Removed)
+					else if (!dataElements[typeIndex].Removed)
 					{
-						dataElements[collectionIndex].SetValue(keyName, collection, _type, valueData);
+						dataElements[typeIndex].SetValue(keyName, collection, _type, valueData);
 					}
 				}
 			}
