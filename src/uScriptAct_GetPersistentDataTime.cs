@@ -129,8 +129,7 @@ public class uScriptAct_GetPersistentDataTime : uScriptLogic
 		{
 			// Without an instance, the current UTC time is shown and the delta is zero.
 			timeString = System.DateTime.UtcNow.ToString(timeFormat);
-			System.TimeSpan ts = System.TimeSpan.Zero;
-			timeDifferential = ts.ToString();
+			timeDifferential = System.TimeSpan.Zero.ToString();
 		}
 
 		return;
