@@ -20,7 +20,7 @@ public class uScriptAct_AddToPersistentDataFloat : uScriptLogic
 	/// One slot per concrete data type, indexed by the DataType value; the loops assume the range
 	/// Persistent to All holds exactly these two.
 	/// </summary>
-	private PersistentData.DataBase<float>[] dataElements = new PersistentData.DataBase<float>[2];
+	private PersistentData.DataBase<float>[] dataElements = new PersistentData.DataBase<float>[(int)PersistentData.DataType.Count];
 
 	public bool Out { get { return true; } }
 	

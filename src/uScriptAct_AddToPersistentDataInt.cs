@@ -20,7 +20,7 @@ public class uScriptAct_AddToPersistentDataInt : uScriptLogic
 	/// One slot per concrete data type, indexed by the DataType value; the loops assume the range
 	/// Persistent to All holds exactly these two.
 	/// </summary>
-	private PersistentData.DataBase<int>[] dataElements = new PersistentData.DataBase<int>[2];
+	private PersistentData.DataBase<int>[] dataElements = new PersistentData.DataBase<int>[(int)PersistentData.DataType.Count];
 
 	public bool Out { get { return true; } }
 	

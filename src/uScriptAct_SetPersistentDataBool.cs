@@ -9,10 +9,9 @@ public class uScriptAct_SetPersistentDataBool : uScriptLogic
 	string cachedKey = null;
 	string cachedColleciton = null;
 	/// <summary>
-	/// One cached element per data type, indexed by the DataType value; the array size of 2 assumes
-	/// Count is 2.
+	/// One cached element per data type, indexed by the DataType value.
 	/// </summary>
-	PersistentData.DataBase<bool>[] dataElements = new PersistentData.DataBase<bool>[2];
+	PersistentData.DataBase<bool>[] dataElements = new PersistentData.DataBase<bool>[(int)PersistentData.DataType.Count];
 
 	public bool Out { get { return true; } }
 	

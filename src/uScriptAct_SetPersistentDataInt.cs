@@ -6,7 +6,7 @@ public class uScriptAct_SetPersistentDataInt : uScriptLogic
 {
 	
 	// Cached entries.
-	PersistentData.DataBase<int>[] dataElements = new PersistentData.DataBase<int>[2];
+	PersistentData.DataBase<int>[] dataElements = new PersistentData.DataBase<int>[(int)PersistentData.DataType.Count];
 	string cachedKey = null;
 	string cachedColleciton = null;
 

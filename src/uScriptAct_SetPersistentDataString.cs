@@ -23,7 +23,7 @@ public class uScriptAct_SetPersistentDataString : uScriptLogic
     /// <summary>
     /// One slot per DataType value below All, indexed by the enum's integer value.
     /// </summary>
-    private PersistentData.DataBase<string>[] dataElements = new PersistentData.DataBase<string>[2];
+    private PersistentData.DataBase<string>[] dataElements = new PersistentData.DataBase<string>[(int)PersistentData.DataType.Count];
 	
 	public bool Out
 	{	

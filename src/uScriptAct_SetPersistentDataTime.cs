@@ -22,7 +22,7 @@ public class uScriptAct_SetPersistentDataTime : uScriptLogic
     /// <summary>
     /// One slot per DataType value below All, indexed by the enum's integer value.
     /// </summary>
-    private PersistentData.DataBase<long>[] dataElements = new PersistentData.DataBase<long>[2];
+    private PersistentData.DataBase<long>[] dataElements = new PersistentData.DataBase<long>[(int)PersistentData.DataType.Count];
 	
 	public bool Out
 	{	

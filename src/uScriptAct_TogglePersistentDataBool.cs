@@ -23,7 +23,7 @@ public class uScriptAct_TogglePersistentDataBool : uScriptLogic
     /// <summary>
     /// One slot per DataType value below All, indexed by the enum's integer value.
     /// </summary>
-    private PersistentData.DataBase<bool>[] dataElements = new PersistentData.DataBase<bool>[2];
+    private PersistentData.DataBase<bool>[] dataElements = new PersistentData.DataBase<bool>[(int)PersistentData.DataType.Count];
 	
 	public bool Out
 	{	
