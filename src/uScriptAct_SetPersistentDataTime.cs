@@ -22,7 +22,7 @@ public class uScriptAct_SetPersistentDataTime : uScriptLogic
     /// <summary>
     /// One slot per DataType value below All, indexed by the enum's integer value.
     /// </summary>
-    private PersistentData.DataBase<long>[] dataElements = new PersistentData.DataBase<long>[2];
+    private PersistentData.DataBase<long>[] dataElements = new PersistentData.DataBase<long>[(int)PersistentData.DataType.Count];
 	
 	public bool Out
 	{	
@@ -68,9 +68,9 @@ public class uScriptAct_SetPersistentDataTime : uScriptLogic
 
 			// The offsets are added one unit at a time. A result outside DateTime's range makes
 			// these calls throw ArgumentOutOfRangeException.
-			now = now.AddHours((double)hours);
-			now = now.AddMinutes((double)minutes);
-			now = now.AddSeconds((double)seconds);
+			now = now.AddHours(hours);
+			now = now.AddMinutes(minutes);
+			now = now.AddSeconds(seconds);
 
 			// ToBinary keeps the Kind along with the ticks, so DateTime.FromBinary restores a UTC
 			// value. Readers must decode the value that way, not as plain ticks.
