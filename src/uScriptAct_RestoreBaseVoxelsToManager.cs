@@ -46,24 +46,24 @@ public class uScriptAct_RestoreBaseVoxelsToManager : uScriptLogic
 
         // Converts the layer mask into a single layer index by taking its lowest set bit. An empty
         // mask gives layer 0.
-        int rowLayer = 0;
+        int layer = 0;
         // A mask with bit 31 set has a negative value and fails this test, so it also maps to
         // layer 0.
         if(layerMask.value > 0)
         {
-            rowLayer = 0;
+            layer = 0;
             // Example: mask value 0b10100 (20) gives layer 2. Any higher bits are ignored.
             for (int i = 0; i < 32; ++i)
             {
                 if((layerMask.value >> i & 1) != 0)
                 {
-                    rowLayer = i;
+                    layer = i;
                     break;
                 }
             }
         }
 
-        anManager.RestoreVoxels(parentToWorldRoot, rowLayer);
+        anManager.RestoreVoxels(parentToWorldRoot, layer);
     }
 
     #endregion
