@@ -57,11 +57,11 @@ public class uScriptAct_LoadVoxelModelFromStreamWithManager : uScriptLogic
         if(managerObject == null) { return; }
 
         // The manager is cached per target so repeated calls on the same object skip GetComponent.
-        VoxelBaseManager anManager = ((managerObject == cachedObj) ? cachedComp : managerObject.GetComponent<VoxelBaseManager>());
-        if(anManager == null) { return; }
+        VoxelBaseManager manager = ((managerObject == cachedObj) ? cachedComp : managerObject.GetComponent<VoxelBaseManager>());
+        if(manager == null) { return; }
 
         cachedObj = managerObject;
-        cachedComp = anManager;
+        cachedComp = manager;
 
         byte[] loadData = modelData as byte[];
         if(loadData == null) { return; }

@@ -48,17 +48,17 @@ public class uScriptAct_PendingDisconnectBaseVoxelsFromManager : uScriptLogic
 
         if (managerObject == null) { return; }
 
-        VoxelBaseManager anManager = ((managerObject == cachedObj) ? cachedComp : managerObject.GetComponent<VoxelBaseManager>());
-        if (anManager == null) { return; }
+        VoxelBaseManager manager = ((managerObject == cachedObj) ? cachedComp : managerObject.GetComponent<VoxelBaseManager>());
+        if (manager == null) { return; }
 
         cachedObj = managerObject;
-        cachedComp = anManager;
+        cachedComp = manager;
 
         // The unscaled radius is passed here. Only the reported Radius Scaled output applies
         // VoxelScale.
-        markedCount = anManager.MarkVoxelsInRadiusAsPendingDisconnect(radius, position, false, force);
+        markedCount = manager.MarkVoxelsInRadiusAsPendingDisconnect(radius, position, false, force);
         // Example: radius 2 with VoxelScale 0.5 gives a scaled radius of 1.
-        scaledRadius = scaledRadius * anManager.VoxelScale;
+        scaledRadius = scaledRadius * manager.VoxelScale;
     }
 
     #endregion

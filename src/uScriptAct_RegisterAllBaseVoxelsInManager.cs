@@ -33,12 +33,12 @@ public class uScriptAct_RegisterAllBaseVoxelsInManager : uScriptLogic
         if (targetObject == null) { return; }
 
         // This node caches nothing, so GetComponent runs on every call.
-        VoxelBaseManager anManager = targetObject.GetComponent<VoxelBaseManager>();
-        if (anManager == null) { return; }
+        VoxelBaseManager voxelManager = targetObject.GetComponent<VoxelBaseManager>();
+        if (voxelManager == null) { return; }
 
         // The flag is inverted: Signals Only true passes false, which skips the extra registration
         // work such as the adjacency test.
-        anManager.RegisterAllActiveVoxels(managerObject, !signalsOnly);
+        voxelManager.RegisterAllActiveVoxels(managerObject, !signalsOnly);
     }
 
     #endregion

@@ -36,14 +36,14 @@ public class uScriptAct_ResetBaseVoxelsInManager : uScriptLogic
 	{
         if (managerObject == null) { return; }
 
-        VoxelBaseManager anManager = ((managerObject == cachedObj) ? cachedComp : managerObject.GetComponent<VoxelBaseManager>());
-        if(anManager == null) { return; }
+        VoxelBaseManager manager = ((managerObject == cachedObj) ? cachedComp : managerObject.GetComponent<VoxelBaseManager>());
+        if(manager == null) { return; }
 
         cachedObj = managerObject;
-        cachedComp = anManager;
+        cachedComp = manager;
 
         // Always passes false. No editor input drives this argument.
-        anManager.ResetVoxels(false);
+        manager.ResetVoxels(false);
     }
 
     #endregion

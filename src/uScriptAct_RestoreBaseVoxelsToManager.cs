@@ -38,11 +38,11 @@ public class uScriptAct_RestoreBaseVoxelsToManager : uScriptLogic
 	{
         if (managerObject == null) { return; }
 
-        VoxelBaseManager anManager = ((managerObject == cachedObj) ? cachedComp : managerObject.GetComponent<VoxelBaseManager>());
-        if(anManager == null) { return; }
+        VoxelBaseManager manager = ((managerObject == cachedObj) ? cachedComp : managerObject.GetComponent<VoxelBaseManager>());
+        if(manager == null) { return; }
 
         cachedObj = managerObject;
-        cachedComp = anManager;
+        cachedComp = manager;
 
         // Converts the layer mask into a single layer index by taking its lowest set bit. An empty
         // mask gives layer 0.
@@ -63,7 +63,7 @@ public class uScriptAct_RestoreBaseVoxelsToManager : uScriptLogic
             }
         }
 
-        anManager.RestoreVoxels(parentToWorldRoot, layer);
+        manager.RestoreVoxels(parentToWorldRoot, layer);
     }
 
     #endregion

@@ -76,11 +76,11 @@ public class uScriptAct_SaveVoxelModelToStreamWithManager : uScriptLogic
         modelDataStream = modelFaceDataStream = null;
         if (managerObject == null) { return; }
 
-        VoxelBaseManager anManager = ((managerObject == cachedObj) ? cachedComp : managerObject.GetComponent<VoxelBaseManager>());
-        if (anManager == null) { return; }
+        VoxelBaseManager manager = ((managerObject == cachedObj) ? cachedComp : managerObject.GetComponent<VoxelBaseManager>());
+        if (manager == null) { return; }
 
         cachedObj = managerObject;
-        cachedComp = anManager;
+        cachedComp = manager;
 
         // Both completion events are hooked, since the manager reports either one stream or
         // separate model and face streams depending on Separate Faces.

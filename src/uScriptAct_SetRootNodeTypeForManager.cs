@@ -34,11 +34,11 @@ public class uScriptAct_SetRootNodeTypeForManager : uScriptLogic
         if (managerObject == null) { return; }
 
         // This node caches nothing, so GetComponent runs on every call.
-        VoxelBaseManager anManager = managerObject.GetComponent<VoxelBaseManager>();
-        if (anManager == null) { return; }
+        VoxelBaseManager manager = managerObject.GetComponent<VoxelBaseManager>();
+        if (manager == null) { return; }
 
         // The type value is passed through unchecked. State defaults to true in the editor.
-        anManager.SetSpecialVoxelTypeAsRoot(voxelType, nodeState);
+        manager.SetSpecialVoxelTypeAsRoot(voxelType, nodeState);
     }
 
     #endregion
