@@ -1,4 +1,4 @@
-// Ad nodes (issue 14): AppLovin, Chartboost, Audience Network, Google Mobile Ads, IronSource, Unity Ads, AdColony.
+// Ad nodes: AppLovin, Chartboost, Audience Network, Google Mobile Ads, IronSource, Unity Ads, AdColony.
 using ChartboostSDK;
 using UnityEngine;
 using UnityEngine.Advertisements;

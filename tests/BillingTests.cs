@@ -1,4 +1,4 @@
-// Billing and analytics nodes (issue 15): Google Billing, Unity IAP, StoreKit and Amazon shells, Unity Analytics.
+// Billing and analytics nodes: Google Billing, Unity IAP, StoreKit and Amazon shells, Unity Analytics.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
