@@ -38,10 +38,9 @@ public class uScriptAct_GC_GetProfilePicWithId : uScriptLogic
 	{
 		get
 		{
-			bool a = true;
 			// Succeed and Failed stay false until DrivenUpdate has marked the request completed,
 			// so neither fires while the request is pending.
-			return requestCompleted && requestSucceed == a;
+			return requestCompleted && requestSucceed;
 		}
 	}
 
@@ -49,8 +48,7 @@ public class uScriptAct_GC_GetProfilePicWithId : uScriptLogic
 	{
 		get
 		{
-			bool a = false;
-			return requestCompleted && requestSucceed == a;
+			return requestCompleted && !requestSucceed;
 		}
 	}
 

@@ -16,8 +16,7 @@ public class uScriptAct_GC_RefreshFriendList : uScriptLogic
 	{
 		get
 		{
-			bool a = true;
-			return requestTriggered == a;
+			return requestTriggered;
 		}
 	}
 

@@ -15,8 +15,7 @@ public class uScriptAct_GC_RefreshReceivedChallenges : uScriptLogic
 	{
 		get
 		{
-			bool a = true;
-			return requestTriggered == a;
+			return requestTriggered;
 		}
 	}
 
