@@ -60,8 +60,8 @@ public class uScriptAct_GC_Login : uScriptLogic
 			return;
 		}
 
-		bool a = SingletonMonoBehavior<GameCenterDataManager>.Instance.IsLoggedIn;
-		if (a)
+		bool loggedIn = SingletonMonoBehavior<GameCenterDataManager>.Instance.IsLoggedIn;
+		if (loggedIn)
         {
             if (LoginSucceed != null)
             {
