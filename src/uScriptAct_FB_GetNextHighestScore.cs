@@ -27,8 +27,7 @@ public class uScriptAct_FB_GetNextHighestScore : uScriptLogic
    {
       get
       {
-         const bool PASS = true;
-         return (this.getSucceeded == PASS);
+         return (this.getSucceeded);
       }
    }
 
