@@ -55,13 +55,13 @@ public class uScriptAct_FB_GetNextHighestScore : uScriptLogic
       if(FacebookDataManager.Instance != null)
       {
          string localId = FacebookDataManager.Instance.LocalUserId;
-         int scoreIndex = 0;
+         int nextScore = 0;
          // Passing an empty string as the excluded id means no user is excluded.
          id = FacebookDataManager.Instance.Data.GetIdOfUserWithNextHighestScore(
                score, 
                ((excludeLocalUser == true)
                ? (localId) : (string.Empty)), 
-               out scoreIndex, 
+               out nextScore, 
                out sortedIndex);
 
          if(includeRequest == true)
@@ -72,10 +72,10 @@ public class uScriptAct_FB_GetNextHighestScore : uScriptLogic
                   score, out value, out requestIndex);
          
             // A request result replaces the score result when no score match exists, or when the
-            // request value is less than or equal to scoreIndex.
+            // request value is less than or equal to nextScore.
             if(requestIndex > -1
                && (sortedIndex < 0 
-                  || value <= scoreIndex))
+                  || value <= nextScore))
             {
                id = requestId;
                sortedIndex = requestIndex;
