@@ -148,7 +148,7 @@ public class SocialDataManager
 		return list.Count;
 	}
 
-	public void GetNamesWithId(string id, out string fullName)
+	public void GetNameWithId(string id, out string fullName)
 	{
 		User user = Find(id);
 		fullName = (user != null) ? user.FullName : string.Empty;

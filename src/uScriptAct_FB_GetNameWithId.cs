@@ -29,7 +29,7 @@ public class uScriptAct_FB_GetNameWithId : uScriptLogic
 
       if(FacebookDataManager.Instance != null)
       {
-         FacebookDataManager.Instance.Data.GetNamesWithId(
+         FacebookDataManager.Instance.Data.GetNameWithId(
                id, out fullName);
       }
    }
